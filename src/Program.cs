@@ -1,0 +1,20 @@
+using System;using System.Collections.Generic;using System.Linq;using System.Threading.Tasks;
+using System.Windows.Forms;
+namespace mPCIe_DIO_24s
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // Both calls must run before any window is created. SetCompatibleTextRenderingDefault
+            // throws afterwards.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new StartUpWinForm());
+        }
+    }
+}
