@@ -31,7 +31,7 @@ namespace mPCIe_DIO_24s {
     }
     /// <summary>
     /// Dialog for the pulse detect trigger (rising or falling edge, high or low pulse) and the IRQ
-    /// enable. OK hands both to ucPinConfig.PulseDetect_Config_Update.
+    /// enable. OK hands both to ucPinConfig.PulseDetectConfigUpdate.
     /// </summary>
     public class Winform_PulseDetectConfig : System.Windows.Forms.Form {
         public  bool enable_irq;
@@ -78,7 +78,7 @@ namespace mPCIe_DIO_24s {
             this.Close();
 
             // Update the pin configuration parameters
-            ucPinConfig.PulseDetect_Config_Update(trigger_type,enable_irq);
+            new ucPinConfig().PulseDetectConfigUpdate((eConfigParam)Enum.Parse(typeof(eConfigParam), trigger_type.ToString()), enable_irq);
  
         }
 

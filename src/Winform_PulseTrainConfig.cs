@@ -5,8 +5,9 @@ using System.Windows.Forms;
 
 namespace mPCIe_DIO_24s {
     /// <summary>
-    /// Dialog for pulse train level, pulse length, pulse count and gap between pulses. The text
-    /// boxes are not parsed here, and OK only closes the form.
+    /// Dialog for pulse train level, pulse length, pulse count and gap between pulses. OK hands
+    /// them on to ucPinConfig.PulseTrainConfigUpdate, with both times in milliseconds, and closes
+    /// the form. An empty or unreadable entry gets a message and the form stays open.
     /// </summary>
     public class Winform_PulseTrainConfig : System.Windows.Forms.Form {
         private System.ComponentModel.IContainer components;
@@ -46,9 +47,38 @@ namespace mPCIe_DIO_24s {
             cbTimeBwPulUnit.SelectedIndex = 1;  // Default selection: mSec
         }
 
-        // Event handler for OK button - Closes the form
+        // Event handler for OK button - passes the configuration on and closes the form
         private void btOk_Click(object sender, EventArgs e) {
+            float pulseLength, timeBwPulse;
+            UInt16 numOfPulses;
+
+            if (tbPulseLength.Text == "" || tbNumOfPulses.Text == "" || tbTimeBwPulse.Text == "") {
+                MessageBox.Show("Please enter Pulse Length, Number of Pulses and Time B/w Pulses");
+                return;
+            }
+            try {
+                pulseLength = float.Parse(tbPulseLength.Text);
+                numOfPulses = UInt16.Parse(tbNumOfPulses.Text);
+                timeBwPulse = float.Parse(tbTimeBwPulse.Text);
+            }
+            catch {
+                MessageBox.Show("Entered value is invalid or out of range");
+                return;
+            }
+
+            ucPinConfig.PulseTrainConfigUpdate(cbPulseDir.SelectedIndex == 0 ? eConfigParam.ePulseDirHigh : eConfigParam.ePulseDirLow,
+                                               ToMilliSec(pulseLength, cbPulseLenUnit.SelectedIndex), numOfPulses,
+                                               ToMilliSec(timeBwPulse, cbTimeBwPulUnit.SelectedIndex));
             this.Close();
+        }
+
+        // Converts a time in the unit at unitIndex (0 Sec, 1 mSec, 2 uSec) to milliseconds
+        private static float ToMilliSec(float time, int unitIndex) {
+            if (unitIndex == 0)
+                return time * 1000;
+            if (unitIndex == 2)
+                return time / 1000;
+            return time;
         }
 
         // Dispose method for cleaning up resources

@@ -249,7 +249,7 @@ namespace mPCIe_DIO_24s
             var result = Main_Form.UpdatePinConfig(pinConfig);
 
             // On a failed update, Main_Form is asked to undo the Reset on Event tick.
-            if (result != eStatus.Success)
+            if (result != eStatus.eSuccess)
                 Main_Form.UncheckResetOnEvent();
         }
 
@@ -753,7 +753,7 @@ namespace mPCIe_DIO_24s
                     panMotOp.Visible = true;
                     btMotorOpStart.Text = "Start";
 
-                    PulseTrainConfigWinForm pulseTrainConfigWinform = new PulseTrainConfigWinForm();
+                    Winform_PulseTrainConfig pulseTrainConfigWinform = new Winform_PulseTrainConfig();
                     pulseTrainConfigWinform.ShowDialog();
 
                     break;
@@ -838,7 +838,7 @@ namespace mPCIe_DIO_24s
             if (rbHigh.Checked)
             {
                 // if error updating output state
-                if (Main_Form.UpdateOutputState(portPinName.Item1, portPinName.Item2, true) != eStatus.Success)
+                if (Main_Form.UpdateOutputState(portPinName.Item1, portPinName.Item2, true) != eStatus.eSuccess)
                 {
                     rbHigh.Checked = false;
                     rbLow.Checked = true;
@@ -847,7 +847,7 @@ namespace mPCIe_DIO_24s
             else
             {
                 // if error updating output state
-                if (Main_Form.UpdateOutputState(portPinName.Item1, portPinName.Item2, false) != eStatus.Success)
+                if (Main_Form.UpdateOutputState(portPinName.Item1, portPinName.Item2, false) != eStatus.eSuccess)
                 {
                     rbLow.Checked = false;
                     rbHigh.Checked = true;

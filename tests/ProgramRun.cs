@@ -1,0 +1,126 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+// The program keeps its state in statics and its windows on one UI thread, so tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace mPCIe_DIO_24s.Tests
+{
+    /// <summary>
+    /// Runs the program as Program.Main does, on its own STA thread, and reaches its windows from
+    /// the test. Dispose closes whatever is still open, so no window or IRQ thread outlives a test.
+    /// </summary>
+    sealed class ProgramRun : IDisposable
+    {
+        const int TimeoutMs = 10000;
+        readonly Thread uiThread;
+
+        public ProgramRun()
+        {
+            uiThread = new Thread(() => typeof(Main_Form).Assembly.EntryPoint.Invoke(null, null));
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.IsBackground = true;
+            uiThread.Start();
+        }
+
+        public static Form[] OpenForms()
+        {
+            try { return Application.OpenForms.Cast<Form>().ToArray(); }
+            catch (InvalidOperationException) { return new Form[0]; }
+        }
+
+        public static T Until<T>(Func<T> probe) where T : class
+        {
+            for (int waited = 0; waited < TimeoutMs; waited += 50)
+            {
+                T found = probe();
+                if (found != null)
+                    return found;
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("Nothing came up in time");
+        }
+
+        /// <summary>
+        /// Waits for a visible window of type T.
+        /// </summary>
+        public T WaitFor<T>() where T : Form
+        {
+            return Until(() => OpenForms().OfType<T>().FirstOrDefault(f => f.Visible));
+        }
+
+        /// <summary>
+        /// Waits for the main window to show the card's status. Its load may run the test's first
+        /// calls nested while it creates windows; the device label is set near its end, and no
+        /// call is taken after that, so the round trip after it comes once the load is done.
+        /// </summary>
+        public Main_Form WaitForMainWindow()
+        {
+            Main_Form main = WaitFor<Main_Form>();
+            Until(() => Get(main, () => Find<Label>(main, "lbDeviceInfo").Text) == "" ? null : main);
+            Get(main, () => main.Visible);
+            return main;
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Runs on the UI thread and waits for the result.
+        /// </summary>
+        public T Get<T>(Form form, Func<T> read)
+        {
+            return (T)form.Invoke(read);
+        }
+
+        public void Do(Form form, Action action)
+        {
+            form.Invoke(action);
+        }
+
+        /// <summary>
+        /// Starts an action on the UI thread without waiting, for one that opens a modal window.
+        /// </summary>
+        public void Post(Form form, Action action)
+        {
+            form.BeginInvoke(action);
+        }
+
+        /// <summary>
+        /// Waits for a message box, clicks its button with the given text and returns its caption.
+        /// </summary>
+        public string Answer(string button)
+        {
+            Form box = Until(() => OpenForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible));
+            string caption = Get(box, () => box.Text);
+            Post(box, () => box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
+            Until(() => OpenForms().Contains(box) ? null : box);
+            return caption;
+        }
+
+        /// <summary>
+        /// True once the program's message loop has ended.
+        /// </summary>
+        public bool WaitForEnd()
+        {
+            return uiThread.Join(TimeoutMs);
+        }
+
+        public void Dispose()
+        {
+            for (int i = 0; i < 5 && uiThread.IsAlive; i++)
+            {
+                foreach (Form form in OpenForms().Reverse())
+                {
+                    try { form.BeginInvoke((Action)form.Close); }
+                    catch (InvalidOperationException) { }
+                }
+                uiThread.Join(2000);
+            }
+        }
+    }
+}
