@@ -1870,9 +1870,9 @@ namespace mPCIe_DIO_24s
                             double pulseFreqOutMilliSec = 1 / RegDataToTimemSec(tempData);
 
 
-                            // Values of 1 MHz and above are shown in MHz, 1 kHz and above in kHz,
-                            // otherwise in Hz with four decimals.
-                            if (pulseFreqOutMilliSec == 0)
+                            // A zero count shows "--". Values of 1 MHz and above are shown in MHz,
+                            // 1 kHz and above in kHz, otherwise in Hz with four decimals.
+                            if (tempData == 0)
                             {
                                 msgToDisplay1 = "--";
                             }

@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using AIOWDMNet;
 
 // The program keeps its state in statics and its windows on one UI thread, so tests run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -51,12 +53,30 @@ namespace mPCIe_DIO_24s.Tests
             return Until(() => OpenForms().OfType<T>().FirstOrDefault(f => f.Visible));
         }
 
+        public Main_Form Main { get; private set; }
+
+        /// <summary>
+        /// Presses Start in the startup window, with the chosen mapping, and waits for the main
+        /// window.
+        /// </summary>
+        public Main_Form Start(bool ioMapped = false)
+        {
+            StartUpWinForm startup = WaitFor<StartUpWinForm>();
+            Post(startup, () =>
+            {
+                Find<RadioButton>(startup, ioMapped ? "rbIoMapped" : "rbMemoryMapped").Checked = true;
+                Find<Button>(startup, "btStart").PerformClick();
+            });
+            Main = WaitForMainWindow();
+            return Main;
+        }
+
         /// <summary>
         /// Waits for the main window to show the card's status. Its load may run the test's first
         /// calls nested while it creates windows; the device label is set near its end, and no
         /// call is taken after that, so the round trip after it comes once the load is done.
         /// </summary>
-        public Main_Form WaitForMainWindow()
+        private Main_Form WaitForMainWindow()
         {
             Main_Form main = WaitFor<Main_Form>();
             Until(() => Get(main, () => Find<Label>(main, "lbDeviceInfo").Text) == "" ? null : main);
@@ -67,6 +87,56 @@ namespace mPCIe_DIO_24s.Tests
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public ucPinConfig Pin(string name)
+        {
+            return Find<ucPinConfig>(Main, name);
+        }
+
+        /// <summary>
+        /// Picks an entry of a pin's function list, as a user does. It returns once that is done
+        /// or has opened a dialog, which stays open.
+        /// </summary>
+        public void Choose(string pin, string function)
+        {
+            ucPinConfig row = Pin(pin);
+            Post(Main, () => Find<ComboBox>(row, "cbAltFun").SelectedItem = function);
+            Get(Main, () => row.Visible);
+        }
+
+        public string Text(string pin, string control)
+        {
+            ucPinConfig row = Pin(pin);
+            return Get(Main, () => Find<Control>(row, control).Text);
+        }
+
+        /// <summary>
+        /// Waits for a control of a pin to show the expected text, as the polling shows it, and
+        /// returns what it shows.
+        /// </summary>
+        public string WaitForText(string pin, string control, string expected)
+        {
+            string shown = null;
+            for (int waited = 0; waited < TimeoutMs && shown != expected; waited += 50)
+            {
+                shown = Text(pin, control);
+                Thread.Sleep(50);
+            }
+            return shown;
+        }
+
+        public static uint Reg(uint offset)
+        {
+            return AIOWDM.RelInPortL(0, offset);
+        }
+
+        /// <summary>
+        /// Plays an input into the card's registers, as the Read/Write Tool's Write does.
+        /// </summary>
+        public static void Play(uint offset, uint value)
+        {
+            AIOWDM.RelOutPortL(0, offset, value);
         }
 
         /// <summary>
@@ -91,15 +161,16 @@ namespace mPCIe_DIO_24s.Tests
         }
 
         /// <summary>
-        /// Waits for a message box, clicks its button with the given text and returns its caption.
+        /// Waits for a message box, clicks its button with the given text and returns its message,
+        /// which Mono's message box keeps in a field of its own.
         /// </summary>
         public string Answer(string button)
         {
             Form box = Until(() => OpenForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible));
-            string caption = Get(box, () => box.Text);
+            string message = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             Post(box, () => box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
             Until(() => OpenForms().Contains(box) ? null : box);
-            return caption;
+            return message;
         }
 
         /// <summary>

@@ -12,8 +12,7 @@ namespace mPCIe_DIO_24s.Tests
             using (ProgramRun run = new ProgramRun())
             {
                 StartUpWinForm startup = run.WaitFor<StartUpWinForm>();
-                run.Post(startup, () => ProgramRun.Find<Button>(startup, "btStart").PerformClick());
-                Main_Form main = run.WaitForMainWindow();
+                Main_Form main = run.Start();
 
                 Assert.Equal("CALDAVEL mPCIe Card", run.Get(main, () => ProgramRun.Find<Label>(main, "lbDeviceInfo").Text));
                 Assert.StartsWith("Driver is configured as Memory mapped.", run.Get(main, () => ProgramRun.Find<TextBox>(main, "tbLog").Text));
@@ -35,7 +34,7 @@ namespace mPCIe_DIO_24s.Tests
                     ProgramRun.Find<Button>(startup, "btStart").PerformClick();
                 });
 
-                Assert.Equal("Error", run.Answer("OK"));
+                Assert.Equal("Configuration of driver mapping failed, return value: FFFF", run.Answer("OK"));
                 Assert.True(run.Get(startup, () => startup.Visible));
                 Assert.DoesNotContain(ProgramRun.OpenForms(), form => form is Main_Form);
             }
