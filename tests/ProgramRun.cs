@@ -18,6 +18,10 @@ namespace mPCIe_DIO_24s.Tests
     {
         const int TimeoutMs = 10000;
         readonly Thread uiThread;
+        /// <summary>
+        /// Windows of earlier runs that Mono still lists as open; they are no part of this run.
+        /// </summary>
+        readonly Form[] earlierForms = OpenForms();
 
         public ProgramRun()
         {
@@ -50,7 +54,7 @@ namespace mPCIe_DIO_24s.Tests
         /// </summary>
         public T WaitFor<T>() where T : Form
         {
-            return Until(() => OpenForms().OfType<T>().FirstOrDefault(f => f.Visible));
+            return Until(() => OpenForms().OfType<T>().FirstOrDefault(f => f.Visible && !f.IsDisposed && !earlierForms.Contains(f)));
         }
 
         public Main_Form Main { get; private set; }
@@ -103,6 +107,24 @@ namespace mPCIe_DIO_24s.Tests
             ucPinConfig row = Pin(pin);
             Post(Main, () => Find<ComboBox>(row, "cbAltFun").SelectedItem = function);
             Get(Main, () => row.Visible);
+        }
+
+        /// <summary>
+        /// Presses a button, as a user does. It returns once that is done or has opened a dialog.
+        /// </summary>
+        public void Press(Control parent, string button)
+        {
+            Button pressed = Find<Button>(parent, button);
+            Post(Main, () => pressed.PerformClick());
+            Get(Main, () => pressed.Text);
+        }
+
+        /// <summary>
+        /// Picks a direction in a port's Direction list: "A", "B", "CL" or "CH".
+        /// </summary>
+        public void SetDirection(string port, eDirection direction)
+        {
+            Do(Main, () => Find<ComboBox>(Main, "cbDirPort" + port).SelectedIndex = (int)direction);
         }
 
         public string Text(string pin, string control)
@@ -166,7 +188,7 @@ namespace mPCIe_DIO_24s.Tests
         /// </summary>
         public string Answer(string button)
         {
-            Form box = Until(() => OpenForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible));
+            Form box = Until(() => OpenForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && !earlierForms.Contains(f)));
             string message = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             Post(box, () => box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
             Until(() => OpenForms().Contains(box) ? null : box);
@@ -185,7 +207,7 @@ namespace mPCIe_DIO_24s.Tests
         {
             for (int i = 0; i < 5 && uiThread.IsAlive; i++)
             {
-                foreach (Form form in OpenForms().Reverse())
+                foreach (Form form in OpenForms().Except(earlierForms).Reverse())
                 {
                     try { form.BeginInvoke((Action)form.Close); }
                     catch (InvalidOperationException) { }

@@ -1,0 +1,195 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static mPCIe_DIO_24s.Tests.ProgramRun;
+
+namespace mPCIe_DIO_24s.Tests
+{
+    public class OutputPinTests
+    {
+        static string[] Functions(ProgramRun run, string pin)
+        {
+            ComboBox list = Find<ComboBox>(run.Pin(pin), "cbAltFun");
+            return run.Get(run.Main, () => list.Items.Cast<string>().ToArray());
+        }
+
+        static void Fill(ProgramRun run, Form dialog, params string[] namesAndTexts)
+        {
+            run.Do(dialog, () =>
+            {
+                for (int i = 0; i < namesAndTexts.Length; i += 2)
+                    Find<Control>(dialog, namesAndTexts[i]).Text = namesAndTexts[i + 1];
+            });
+        }
+
+        [Fact]
+        public void OutputDirectionOffersEachPortsFunctionsAndClearsItsDirectionAndDataBits()
+        {
+            Play(0x00, 0xFF);
+            Play(0x01, 0xFF);
+            using (ProgramRun run = new ProgramRun())
+            {
+                run.Start();
+
+                run.SetDirection("A", eDirection.eOutput);
+                Assert.Equal(0x0Bu, Reg(0x03));
+                Assert.Equal(0u, Reg(0x00));
+                run.SetDirection("B", eDirection.eOutput);
+                Assert.Equal(0x09u, Reg(0x03));
+                Assert.Equal(0u, Reg(0x01));
+                Play(0x02, 0xFF);
+                run.SetDirection("CL", eDirection.eOutput);
+                Assert.Equal(0x08u, Reg(0x03));
+                Assert.Equal(0xF0u, Reg(0x02));
+                Play(0x02, 0xFF);
+                run.SetDirection("CH", eDirection.eOutput);
+                Assert.Equal(0x00u, Reg(0x03));
+                Assert.Equal(0x0Fu, Reg(0x02));
+
+                Assert.Equal(new[] { "General Output" }, Functions(run, "A5"));
+                Assert.Equal(new[] { "General Output", "Generate Pulse Train", "Generate PWM" }, Functions(run, "B5"));
+                Assert.Equal(new[] { "General Output", "Generate Pulse Train" }, Functions(run, "C2"));
+                Assert.Equal(new[] { "General Output", "Generate Pulse Train", "Motor Control Output" }, Functions(run, "C4"));
+                Assert.Equal(new[] { "General Output", "Generate Pulse Train" }, Functions(run, "C7"));
+            }
+        }
+
+        [Fact]
+        public void GeneralOutputHighAndLowSetAndClearThePinsDataBit()
+        {
+            Play(0x02, 0);
+            using (ProgramRun run = new ProgramRun())
+            {
+                run.Start();
+                run.SetDirection("A", eDirection.eOutput);
+                run.SetDirection("CH", eDirection.eOutput);
+
+                run.Do(run.Main, () => Find<RadioButton>(run.Pin("A3"), "rbHigh").Checked = true);
+                Assert.Equal(0x08u, Reg(0x00));
+                run.Do(run.Main, () => Find<RadioButton>(run.Pin("C6"), "rbHigh").Checked = true);
+                Assert.Equal(0x40u, Reg(0x02));
+                run.Do(run.Main, () => Find<RadioButton>(run.Pin("C6"), "rbLow").Checked = true);
+                Assert.Equal(0x00u, Reg(0x02));
+            }
+        }
+
+        [Fact]
+        public void PulseTrainWritesModeTimesAndCountShowsThemAndStartSetsTheControlBit()
+        {
+            Play(0x3C, 0);
+            using (ProgramRun run = new ProgramRun())
+            {
+                run.Start();
+                run.SetDirection("B", eDirection.eOutput);
+                run.Choose("B1", "Generate Pulse Train");
+                Winform_PulseTrainConfig dialog = run.WaitFor<Winform_PulseTrainConfig>();
+                run.Do(dialog, () =>
+                {
+                    Find<ComboBox>(dialog, "cbPulseDir").SelectedIndex = 0;
+                    Find<ComboBox>(dialog, "cbPulseLenUnit").SelectedIndex = 2;
+                });
+                Fill(run, dialog, "tbPulseLength", "100", "tbNumOfPulses", "5", "tbTimeBwPulse", "0.05");
+                run.Press(dialog, "btOk");
+
+                Assert.Equal(0x90000u, Reg(0xA00));
+                Assert.Equal(0x30D4186Au, Reg(0xA1C));
+                Assert.Equal(5u, Reg(0xA20));
+                Assert.Equal("100μs 5 P", run.Text("B1", "tbMotOpStatus"));
+                run.Press(run.Pin("B1"), "btMotorOpStart");
+                Assert.Equal(0x20000u, Reg(0x3C));
+            }
+        }
+
+        [Fact]
+        public void PulseTrainRefusesAnEmptyEntryAndATimeOutOfRange()
+        {
+            Play(0x91C, 0);
+            using (ProgramRun run = new ProgramRun())
+            {
+                run.Start();
+                run.SetDirection("B", eDirection.eOutput);
+                run.Choose("B0", "Generate Pulse Train");
+                Winform_PulseTrainConfig dialog = run.WaitFor<Winform_PulseTrainConfig>();
+
+                run.Press(dialog, "btOk");
+                Assert.Equal("Please enter Pulse Length, Number of Pulses and Time B/w Pulses", run.Answer("OK"));
+                Assert.True(run.Get(dialog, () => dialog.Visible));
+                Fill(run, dialog, "tbPulseLength", "1", "tbNumOfPulses", "5", "tbTimeBwPulse", "0.05");
+                run.Press(dialog, "btOk");
+                Assert.Equal("Pulse High Duration is out of Range\r\n", run.Answer("OK"));
+
+                Assert.Equal(0u, Reg(0x91C));
+                Assert.Equal("Out of range", run.Text("B0", "tbMotOpStatus"));
+            }
+        }
+
+        [Fact]
+        public void PwmWritesModeAndPhasesShowsTheDutyAndStartSetsTheControlBit()
+        {
+            Play(0x3C, 0);
+            using (ProgramRun run = new ProgramRun())
+            {
+                run.Start();
+                run.SetDirection("B", eDirection.eOutput);
+                run.Choose("B2", "Generate PWM");
+                PWMGenConfigWinform dialog = run.WaitFor<PWMGenConfigWinform>();
+                Fill(run, dialog, "tbTimePeriod", "0.4", "tbDutyCycle", "25");
+                run.Press(dialog, "btOk");
+
+                Assert.Equal(0x20000u, Reg(0xB00));
+                Assert.Equal(0x30D4927Cu, Reg(0xB18));
+                Assert.Equal("DC:25%", run.Text("B2", "tbMotOpStatus"));
+                run.Press(run.Pin("B2"), "btMotorOpStart");
+                Assert.Equal(0x40000u, Reg(0x3C));
+            }
+        }
+
+        [Fact]
+        public void PwmRefusesAnEmptyEntryAndAPeriodOutOfRange()
+        {
+            Play(0xB18, 0);
+            using (ProgramRun run = new ProgramRun())
+            {
+                run.Start();
+                run.SetDirection("B", eDirection.eOutput);
+                run.Choose("B2", "Generate PWM");
+                PWMGenConfigWinform dialog = run.WaitFor<PWMGenConfigWinform>();
+
+                run.Press(dialog, "btOk");
+                Assert.Equal("Please enter Time Period and Duty Cycle", run.Answer("OK"));
+                Assert.True(run.Get(dialog, () => dialog.Visible));
+                Fill(run, dialog, "tbTimePeriod", "2", "tbDutyCycle", "50");
+                run.Press(dialog, "btOk");
+                Assert.Equal("Entered Time Period is out of range", run.Answer("OK"));
+
+                Assert.Equal(0u, Reg(0xB18));
+                Assert.Equal("Out of range", run.Text("B2", "tbMotOpStatus"));
+            }
+        }
+
+        [Fact]
+        public void AutomodeSetsBit2AndStartIsRefusedWhileItIsOn()
+        {
+            Play(0x3C, 0);
+            using (ProgramRun run = new ProgramRun())
+            {
+                run.Start();
+                run.SetDirection("B", eDirection.eOutput);
+                run.Choose("B2", "Generate PWM");
+                PWMGenConfigWinform dialog = run.WaitFor<PWMGenConfigWinform>();
+                Fill(run, dialog, "tbTimePeriod", "0.4", "tbDutyCycle", "25");
+                run.Press(dialog, "btOk");
+                Play(0x34, 0x100);
+                CheckBox automode = Find<CheckBox>(run.Main, "chkbxEnableAutomode");
+
+                run.Do(run.Main, () => automode.Checked = true);
+                Assert.Equal(0x104u, Reg(0x34));
+                run.Press(run.Pin("B2"), "btMotorOpStart");
+                Assert.Equal("Application is running in auto mode. Writing to the Control Register has no effect", run.Answer("OK"));
+                Assert.Equal(0u, Reg(0x3C));
+                run.Do(run.Main, () => automode.Checked = false);
+                Assert.Equal(0x100u, Reg(0x34));
+            }
+        }
+    }
+}
