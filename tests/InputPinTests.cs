@@ -21,7 +21,7 @@ namespace mPCIe_DIO_24s.Tests
             {
                 run.Start();
 
-                Assert.Equal(0x1Bu, Reg(0x03));
+                Assert.Equal(0x1Bu, WaitForReg(0x03, 0x1Bu));
                 Assert.Equal(new[] { "General Input", "Detect Pulse (Event)", "Event Counter", "Measure Pulse Width", "Measure Frequency", "Measure Duty Cycle" }, Functions(run, "A7"));
                 Assert.Equal(new[] { "General Input" }, Functions(run, "B3"));
                 Assert.Equal(new[] { "General Input", "Detect L-H Event", "Quadrature Pulse Counter" }, Functions(run, "C2"));
@@ -40,9 +40,9 @@ namespace mPCIe_DIO_24s.Tests
                 run.Start();
 
                 Assert.Equal("High", run.WaitForText("A2", "tbData", "High"));
-                Assert.Equal("Low", run.Text("A1", "tbData"));
+                Assert.Equal("Low", run.WaitForText("A1", "tbData", "Low"));
                 Assert.Equal("High", run.WaitForText("C5", "tbData", "High"));
-                Assert.Equal("Low", run.Text("C1", "tbData"));
+                Assert.Equal("Low", run.WaitForText("C1", "tbData", "Low"));
             }
         }
 
@@ -56,10 +56,10 @@ namespace mPCIe_DIO_24s.Tests
                 CheckBox debounce = Find<CheckBox>(run.Pin("A3"), "chBxDebounce");
 
                 run.Do(run.Main, () => debounce.Checked = true);
-                Assert.Equal(0x82u, Reg(0x400));
+                Assert.Equal(0x82u, WaitForReg(0x400, 0x82u));
                 run.Do(run.Main, () => debounce.Checked = false);
-                Assert.Equal(0x02u, Reg(0x400));
-                Assert.False(run.Get(run.Main, () => Find<CheckBox>(run.Pin("B3"), "chBxDebounce").Enabled));
+                Assert.Equal(0x02u, WaitForReg(0x400, 0x02u));
+                Assert.False(WaitForValue(() => run.Get(run.Main, () => Find<CheckBox>(run.Pin("B3"), "chBxDebounce").Enabled), false));
             }
         }
 
@@ -73,21 +73,20 @@ namespace mPCIe_DIO_24s.Tests
                 run.Start();
                 run.Choose("A0", "Detect Pulse (Event)");
                 DetectPulseConfigWinForm dialog = run.WaitFor<DetectPulseConfigWinForm>();
-                run.Post(dialog, () =>
+                run.Do(dialog, () =>
                 {
                     Find<RadioButton>(dialog, "rbFallingEdge").Checked = true;
                     Find<CheckBox>(dialog, "cbEnableIRQ").Checked = true;
-                    Find<Button>(dialog, "btOK").PerformClick();
                 });
-                Until(() => OpenForms().Contains(dialog) ? null : dialog);
+                run.Press(dialog, "btOK");
 
-                Assert.Equal(0x40001u, Reg(0x100));
-                Assert.Equal(0x100u, Reg(0x34) & 0xFFFFFF00);
+                Assert.Equal(0x40001u, WaitForReg(0x100, 0x40001u));
+                Assert.Equal(0x100u, WaitForReg(0x34, 0x100u));
 
                 Play(0x38, 0x100);
                 Assert.Equal("Falling Edge", run.WaitForText("A0", "tbMotOpStatus", "Falling Edge"));
                 run.Do(run.Main, () => Find<Button>(run.Pin("A0"), "btMotorOpStart").PerformClick());
-                Assert.Equal("", run.Text("A0", "tbMotOpStatus"));
+                Assert.Equal("", run.WaitForText("A0", "tbMotOpStatus", ""));
             }
         }
 
@@ -102,8 +101,8 @@ namespace mPCIe_DIO_24s.Tests
                 run.Choose("C0", "Detect L-H Event");
 
                 Assert.Equal("Do you want to enable IRQ for this pin", run.Answer("Yes"));
-                Assert.Equal(0x40002u, Reg(0x1100));
-                Assert.Equal(0x01000000u, Reg(0x34) & 0xFFFFFF00);
+                Assert.Equal(0x40002u, WaitForReg(0x1100, 0x40002));
+                Assert.Equal(0x01000000u, WaitForReg(0x34, 0x01000000));
 
                 Play(0x38, 0x01000000);
                 Assert.Equal("Rising Edge", run.WaitForText("C0", "tbMotOpStatus", "Rising Edge"));
@@ -118,11 +117,8 @@ namespace mPCIe_DIO_24s.Tests
 
         static void PressOk(ProgramRun run, EventCntConfigWinform dialog, string threshold)
         {
-            run.Post(dialog, () =>
-            {
-                Find<TextBox>(dialog, "tbCountThreshold").Text = threshold;
-                Find<Button>(dialog, "btOk").PerformClick();
-            });
+            run.Do(dialog, () => Find<TextBox>(dialog, "tbCountThreshold").Text = threshold);
+            run.Press(dialog, "btOk");
         }
 
         [Fact]
@@ -135,10 +131,9 @@ namespace mPCIe_DIO_24s.Tests
                 EventCntConfigWinform dialog = OpenEventCounter(run, "A1");
                 run.Do(dialog, () => Find<ComboBox>(dialog, "cbCountType").SelectedIndex = 1);
                 PressOk(run, dialog, "100");
-                Until(() => OpenForms().Contains(dialog) ? null : dialog);
 
-                Assert.Equal(0x00640000u, Reg(0x204));
-                Assert.Equal(0x1u, Reg(0x200) & 0xF);
+                Assert.Equal(0x00640000u, WaitForReg(0x204, 0x00640000u));
+                Assert.Equal(0x1u, WaitForValue(() => Reg(0x200) & 0xF, 0x1u));
                 Play(0x204, 0x05640000);
                 Assert.Equal("5", run.WaitForText("A1", "tbFreq", "5"));
                 Play(0x204, 0x00648000);
@@ -164,8 +159,8 @@ namespace mPCIe_DIO_24s.Tests
                 PressOk(run, dialog, "70000");
                 Assert.Equal("Entered Counter Threshold value is invalid. May be too long", run.Answer("OK"));
 
-                Assert.True(run.Get(dialog, () => dialog.Visible));
-                Assert.Equal(0u, Reg(0x204));
+                Assert.True(WaitForValue(() => run.Get(dialog, () => dialog.Visible), true));
+                Assert.Equal(0u, WaitForReg(0x204, 0u));
             }
         }
 
@@ -180,8 +175,8 @@ namespace mPCIe_DIO_24s.Tests
                 run.Choose("A2", "Measure Pulse Width");
 
                 Assert.Equal("800 ns", run.WaitForText("A2", "tbPWHigh", "800 ns"));
-                Assert.Equal("1 us", run.Text("A2", "tbPWLow"));
-                Assert.Equal(0x10u, Reg(0x300));
+                Assert.Equal("1 us", run.WaitForText("A2", "tbPWLow", "1 us"));
+                Assert.Equal(0x10u, WaitForReg(0x300, 0x10u));
             }
         }
 
@@ -195,7 +190,7 @@ namespace mPCIe_DIO_24s.Tests
                 run.Start();
                 run.Choose("A3", "Measure Frequency");
 
-                Assert.Equal(0x40u, Reg(0x400));
+                Assert.Equal(0x40u, WaitForReg(0x400, 0x40u));
                 Assert.Equal("--", run.WaitForText("A3", "tbFreq", "--"));
                 Play(0x414, 125000);
                 Assert.Equal("1 KHz", run.WaitForText("A3", "tbFreq", "1 KHz"));
@@ -213,7 +208,7 @@ namespace mPCIe_DIO_24s.Tests
                 run.Choose("A4", "Measure Duty Cycle");
 
                 Assert.Equal("25 %", run.WaitForText("A4", "tbFreq", "25 %"));
-                Assert.Equal(0x20u, Reg(0x500));
+                Assert.Equal(0x20u, WaitForReg(0x500, 0x20u));
             }
         }
     }

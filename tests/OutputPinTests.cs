@@ -32,19 +32,19 @@ namespace mPCIe_DIO_24s.Tests
                 run.Start();
 
                 run.SetDirection("A", eDirection.eOutput);
-                Assert.Equal(0x0Bu, Reg(0x03));
-                Assert.Equal(0u, Reg(0x00));
+                Assert.Equal(0x0Bu, WaitForReg(0x03, 0x0Bu));
+                Assert.Equal(0u, WaitForReg(0x00, 0u));
                 run.SetDirection("B", eDirection.eOutput);
-                Assert.Equal(0x09u, Reg(0x03));
-                Assert.Equal(0u, Reg(0x01));
+                Assert.Equal(0x09u, WaitForReg(0x03, 0x09u));
+                Assert.Equal(0u, WaitForReg(0x01, 0u));
                 Play(0x02, 0xFF);
                 run.SetDirection("CL", eDirection.eOutput);
-                Assert.Equal(0x08u, Reg(0x03));
-                Assert.Equal(0xF0u, Reg(0x02));
+                Assert.Equal(0x08u, WaitForReg(0x03, 0x08u));
+                Assert.Equal(0xF0u, WaitForReg(0x02, 0xF0u));
                 Play(0x02, 0xFF);
                 run.SetDirection("CH", eDirection.eOutput);
-                Assert.Equal(0x00u, Reg(0x03));
-                Assert.Equal(0x0Fu, Reg(0x02));
+                Assert.Equal(0x00u, WaitForReg(0x03, 0x00u));
+                Assert.Equal(0x0Fu, WaitForReg(0x02, 0x0Fu));
 
                 Assert.Equal(new[] { "General Output" }, Functions(run, "A5"));
                 Assert.Equal(new[] { "General Output", "Generate Pulse Train", "Generate PWM" }, Functions(run, "B5"));
@@ -65,11 +65,11 @@ namespace mPCIe_DIO_24s.Tests
                 run.SetDirection("CH", eDirection.eOutput);
 
                 run.Do(run.Main, () => Find<RadioButton>(run.Pin("A3"), "rbHigh").Checked = true);
-                Assert.Equal(0x08u, Reg(0x00));
+                Assert.Equal(0x08u, WaitForReg(0x00, 0x08u));
                 run.Do(run.Main, () => Find<RadioButton>(run.Pin("C6"), "rbHigh").Checked = true);
-                Assert.Equal(0x40u, Reg(0x02));
+                Assert.Equal(0x40u, WaitForReg(0x02, 0x40u));
                 run.Do(run.Main, () => Find<RadioButton>(run.Pin("C6"), "rbLow").Checked = true);
-                Assert.Equal(0x00u, Reg(0x02));
+                Assert.Equal(0x00u, WaitForReg(0x02, 0x00u));
             }
         }
 
@@ -91,12 +91,12 @@ namespace mPCIe_DIO_24s.Tests
                 Fill(run, dialog, "tbPulseLength", "100", "tbNumOfPulses", "5", "tbTimeBwPulse", "0.05");
                 run.Press(dialog, "btOk");
 
-                Assert.Equal(0x90000u, Reg(0xA00));
-                Assert.Equal(0x30D4186Au, Reg(0xA1C));
-                Assert.Equal(5u, Reg(0xA20));
-                Assert.Equal("100μs 5 P", run.Text("B1", "tbMotOpStatus"));
+                Assert.Equal(0x90000u, WaitForReg(0xA00, 0x90000u));
+                Assert.Equal(0x30D4186Au, WaitForReg(0xA1C, 0x30D4186Au));
+                Assert.Equal(5u, WaitForReg(0xA20, 5u));
+                Assert.Equal("100μs 5 P", run.WaitForText("B1", "tbMotOpStatus", "100μs 5 P"));
                 run.Press(run.Pin("B1"), "btMotorOpStart");
-                Assert.Equal(0x20000u, Reg(0x3C));
+                Assert.Equal(0x20000u, WaitForReg(0x3C, 0x20000u));
             }
         }
 
@@ -113,13 +113,13 @@ namespace mPCIe_DIO_24s.Tests
 
                 run.Press(dialog, "btOk");
                 Assert.Equal("Please enter Pulse Length, Number of Pulses and Time B/w Pulses", run.Answer("OK"));
-                Assert.True(run.Get(dialog, () => dialog.Visible));
+                Assert.True(WaitForValue(() => run.Get(dialog, () => dialog.Visible), true));
                 Fill(run, dialog, "tbPulseLength", "1", "tbNumOfPulses", "5", "tbTimeBwPulse", "0.05");
                 run.Press(dialog, "btOk");
                 Assert.Equal("Pulse High Duration is out of Range\r\n", run.Answer("OK"));
 
-                Assert.Equal(0u, Reg(0x91C));
-                Assert.Equal("Out of range", run.Text("B0", "tbMotOpStatus"));
+                Assert.Equal(0u, WaitForReg(0x91C, 0u));
+                Assert.Equal("Out of range", run.WaitForText("B0", "tbMotOpStatus", "Out of range"));
             }
         }
 
@@ -136,11 +136,11 @@ namespace mPCIe_DIO_24s.Tests
                 Fill(run, dialog, "tbTimePeriod", "0.4", "tbDutyCycle", "25");
                 run.Press(dialog, "btOk");
 
-                Assert.Equal(0x20000u, Reg(0xB00));
-                Assert.Equal(0x30D4927Cu, Reg(0xB18));
-                Assert.Equal("DC:25%", run.Text("B2", "tbMotOpStatus"));
+                Assert.Equal(0x20000u, WaitForReg(0xB00, 0x20000u));
+                Assert.Equal(0x30D4927Cu, WaitForReg(0xB18, 0x30D4927Cu));
+                Assert.Equal("DC:25%", run.WaitForText("B2", "tbMotOpStatus", "DC:25%"));
                 run.Press(run.Pin("B2"), "btMotorOpStart");
-                Assert.Equal(0x40000u, Reg(0x3C));
+                Assert.Equal(0x40000u, WaitForReg(0x3C, 0x40000u));
             }
         }
 
@@ -157,13 +157,13 @@ namespace mPCIe_DIO_24s.Tests
 
                 run.Press(dialog, "btOk");
                 Assert.Equal("Please enter Time Period and Duty Cycle", run.Answer("OK"));
-                Assert.True(run.Get(dialog, () => dialog.Visible));
+                Assert.True(WaitForValue(() => run.Get(dialog, () => dialog.Visible), true));
                 Fill(run, dialog, "tbTimePeriod", "2", "tbDutyCycle", "50");
                 run.Press(dialog, "btOk");
                 Assert.Equal("Entered Time Period is out of range", run.Answer("OK"));
 
-                Assert.Equal(0u, Reg(0xB18));
-                Assert.Equal("Out of range", run.Text("B2", "tbMotOpStatus"));
+                Assert.Equal(0u, WaitForReg(0xB18, 0u));
+                Assert.Equal("Out of range", run.WaitForText("B2", "tbMotOpStatus", "Out of range"));
             }
         }
 
@@ -183,12 +183,12 @@ namespace mPCIe_DIO_24s.Tests
                 CheckBox automode = Find<CheckBox>(run.Main, "chkbxEnableAutomode");
 
                 run.Do(run.Main, () => automode.Checked = true);
-                Assert.Equal(0x104u, Reg(0x34));
+                Assert.Equal(0x104u, WaitForReg(0x34, 0x104u));
                 run.Press(run.Pin("B2"), "btMotorOpStart");
                 Assert.Equal("Application is running in auto mode. Writing to the Control Register has no effect", run.Answer("OK"));
-                Assert.Equal(0u, Reg(0x3C));
+                Assert.Equal(0u, WaitForReg(0x3C, 0u));
                 run.Do(run.Main, () => automode.Checked = false);
-                Assert.Equal(0x100u, Reg(0x34));
+                Assert.Equal(0x100u, WaitForReg(0x34, 0x100u));
             }
         }
     }

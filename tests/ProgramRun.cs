@@ -37,6 +37,14 @@ namespace mPCIe_DIO_24s.Tests
             catch (InvalidOperationException) { return new Form[0]; }
         }
 
+        /// <summary>
+        /// The windows of this run that are open.
+        /// </summary>
+        public Form[] OwnForms()
+        {
+            return OpenForms().Except(earlierForms).ToArray();
+        }
+
         public static T Until<T>(Func<T> probe) where T : class
         {
             for (int waited = 0; waited < TimeoutMs; waited += 50)
@@ -50,11 +58,13 @@ namespace mPCIe_DIO_24s.Tests
         }
 
         /// <summary>
-        /// Waits for a visible window of type T.
+        /// Waits for a window of type T to be shown, which Mono marks in a field of its own once
+        /// the window's load is done.
         /// </summary>
         public T WaitFor<T>() where T : Form
         {
-            return Until(() => OpenForms().OfType<T>().FirstOrDefault(f => f.Visible && !f.IsDisposed && !earlierForms.Contains(f)));
+            FieldInfo shown = typeof(Form).GetField("shown_raised", BindingFlags.NonPublic | BindingFlags.Instance);
+            return Until(() => OwnForms().OfType<T>().FirstOrDefault(f => f.Visible && (bool)shown.GetValue(f) && !f.IsDisposed));
         }
 
         public Main_Form Main { get; private set; }
@@ -71,21 +81,8 @@ namespace mPCIe_DIO_24s.Tests
                 Find<RadioButton>(startup, ioMapped ? "rbIoMapped" : "rbMemoryMapped").Checked = true;
                 Find<Button>(startup, "btStart").PerformClick();
             });
-            Main = WaitForMainWindow();
+            Main = WaitFor<Main_Form>();
             return Main;
-        }
-
-        /// <summary>
-        /// Waits for the main window to show the card's status. Its load may run the test's first
-        /// calls nested while it creates windows; the device label is set near its end, and no
-        /// call is taken after that, so the round trip after it comes once the load is done.
-        /// </summary>
-        private Main_Form WaitForMainWindow()
-        {
-            Main_Form main = WaitFor<Main_Form>();
-            Until(() => Get(main, () => Find<Label>(main, "lbDeviceInfo").Text) == "" ? null : main);
-            Get(main, () => main.Visible);
-            return main;
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
@@ -99,8 +96,9 @@ namespace mPCIe_DIO_24s.Tests
         }
 
         /// <summary>
-        /// Picks an entry of a pin's function list, as a user does. It returns once that is done
-        /// or has opened a dialog, which stays open.
+        /// Picks an entry of a pin's function list, as a user does. A dialog it opens stays open.
+        /// Mono may run the round trip after it nested inside the handler, while it maps windows,
+        /// so callers wait for the handler's effects.
         /// </summary>
         public void Choose(string pin, string function)
         {
@@ -110,7 +108,7 @@ namespace mPCIe_DIO_24s.Tests
         }
 
         /// <summary>
-        /// Presses a button, as a user does. It returns once that is done or has opened a dialog.
+        /// Presses a button, as a user does; like Choose, it may return before the handler is done.
         /// </summary>
         public void Press(Control parent, string button)
         {
@@ -134,18 +132,40 @@ namespace mPCIe_DIO_24s.Tests
         }
 
         /// <summary>
-        /// Waits for a control of a pin to show the expected text, as the polling shows it, and
-        /// returns what it shows.
+        /// Waits for a value to reach the expected one and returns the last value read: a handler
+        /// may still be running (see Choose), and the main window polls once a second.
         /// </summary>
+        public static T WaitForValue<T>(Func<T> read, T expected)
+        {
+            T value = read();
+            for (int waited = 0; waited < TimeoutMs && !Equals(value, expected); waited += 50)
+            {
+                Thread.Sleep(50);
+                value = read();
+            }
+            return value;
+        }
+
         public string WaitForText(string pin, string control, string expected)
         {
-            string shown = null;
-            for (int waited = 0; waited < TimeoutMs && shown != expected; waited += 50)
+            return WaitForValue(() => Text(pin, control), expected);
+        }
+
+        public static uint WaitForReg(uint offset, uint expected)
+        {
+            return WaitForValue(() => Reg(offset), expected);
+        }
+
+        /// <summary>
+        /// The driver's list of writes, as its log window (button1) shows it.
+        /// </summary>
+        public string[] DriverLog()
+        {
+            return Get(Main, () =>
             {
-                shown = Text(pin, control);
-                Thread.Sleep(50);
-            }
-            return shown;
+                using (AIOWDMLog log = new AIOWDMLog())
+                    return Find<ListBox>(log, "lbWrites").Items.Cast<string>().ToArray();
+            });
         }
 
         public static uint Reg(uint offset)
@@ -188,7 +208,7 @@ namespace mPCIe_DIO_24s.Tests
         /// </summary>
         public string Answer(string button)
         {
-            Form box = Until(() => OpenForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && !earlierForms.Contains(f)));
+            Form box = Until(() => OwnForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible));
             string message = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             Post(box, () => box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
             Until(() => OpenForms().Contains(box) ? null : box);
@@ -207,7 +227,7 @@ namespace mPCIe_DIO_24s.Tests
         {
             for (int i = 0; i < 5 && uiThread.IsAlive; i++)
             {
-                foreach (Form form in OpenForms().Except(earlierForms).Reverse())
+                foreach (Form form in OwnForms().Reverse())
                 {
                     try { form.BeginInvoke((Action)form.Close); }
                     catch (InvalidOperationException) { }

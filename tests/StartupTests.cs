@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static mPCIe_DIO_24s.Tests.ProgramRun;
 
 namespace mPCIe_DIO_24s.Tests
 {
@@ -14,11 +15,11 @@ namespace mPCIe_DIO_24s.Tests
                 StartUpWinForm startup = run.WaitFor<StartUpWinForm>();
                 Main_Form main = run.Start();
 
-                Assert.Equal("CALDAVEL mPCIe Card", run.Get(main, () => ProgramRun.Find<Label>(main, "lbDeviceInfo").Text));
-                Assert.StartsWith("Driver is configured as Memory mapped.", run.Get(main, () => ProgramRun.Find<TextBox>(main, "tbLog").Text));
+                Assert.Equal("CALDAVEL mPCIe Card", run.Get(main, () => Find<Label>(main, "lbDeviceInfo").Text));
+                Assert.StartsWith("Driver is configured as Memory mapped.", run.Get(main, () => Find<TextBox>(main, "tbLog").Text));
                 string[] pinRows = new[] { "A", "B", "C" }.SelectMany(port => Enumerable.Range(0, 8).Select(pin => port + pin)).ToArray();
                 Assert.All(pinRows, name => Assert.IsType<ucPinConfig>(run.Get(main, () => main.Controls.Find(name, true).Single())));
-                Assert.False(run.Get(startup, () => startup.Visible));
+                Assert.False(WaitForValue(() => run.Get(startup, () => startup.Visible), false));
             }
         }
 
@@ -30,13 +31,13 @@ namespace mPCIe_DIO_24s.Tests
                 StartUpWinForm startup = run.WaitFor<StartUpWinForm>();
                 run.Post(startup, () =>
                 {
-                    ProgramRun.Find<NumericUpDown>(startup, "nudCardNumber").Value = 1;
-                    ProgramRun.Find<Button>(startup, "btStart").PerformClick();
+                    Find<NumericUpDown>(startup, "nudCardNumber").Value = 1;
+                    Find<Button>(startup, "btStart").PerformClick();
                 });
 
                 Assert.Equal("Configuration of driver mapping failed, return value: FFFF", run.Answer("OK"));
-                Assert.True(run.Get(startup, () => startup.Visible));
-                Assert.DoesNotContain(ProgramRun.OpenForms(), form => form is Main_Form);
+                Assert.True(WaitForValue(() => run.Get(startup, () => startup.Visible), true));
+                Assert.DoesNotContain(run.OwnForms(), form => form is Main_Form);
             }
         }
     }
