@@ -1107,7 +1107,7 @@ namespace mPCIe_DIO_24s
                             {
                                 // Check if QDC Index has generated IRQ.
                                 if (qdcResetPortName == ePortName.ePortCL &&
-                                    qdcResetPinNumber == (ePinNum)bitNumber)
+                                    qdcResetPinNumber == (ePinNum)(bitNumber - 16))
                                 {
                                       // QDC Index IRQ.
                                 }

@@ -7,12 +7,6 @@ namespace mPCIe_DIO_24s.Tests
 {
     public class InputPinTests
     {
-        static string[] Functions(ProgramRun run, string pin)
-        {
-            ComboBox list = Find<ComboBox>(run.Pin(pin), "cbAltFun");
-            return run.Get(run.Main, () => list.Items.Cast<string>().ToArray());
-        }
-
         [Fact]
         public void InputDirectionOffersEachPortsFunctionsAndSetsTheDirectionBits()
         {
@@ -22,11 +16,11 @@ namespace mPCIe_DIO_24s.Tests
                 run.Start();
 
                 Assert.Equal(0x1Bu, WaitForReg(0x03, 0x1Bu));
-                Assert.Equal(new[] { "General Input", "Detect Pulse (Event)", "Event Counter", "Measure Pulse Width", "Measure Frequency", "Measure Duty Cycle" }, Functions(run, "A7"));
-                Assert.Equal(new[] { "General Input" }, Functions(run, "B3"));
-                Assert.Equal(new[] { "General Input", "Detect L-H Event", "Quadrature Pulse Counter" }, Functions(run, "C2"));
-                Assert.Equal(new[] { "General Input", "Detect L-H Event" }, Functions(run, "C1"));
-                Assert.Equal(new[] { "General Input", "Detect L-H Event" }, Functions(run, "C6"));
+                Assert.Equal(new[] { "General Input", "Detect Pulse (Event)", "Event Counter", "Measure Pulse Width", "Measure Frequency", "Measure Duty Cycle" }, run.Functions("A7"));
+                Assert.Equal(new[] { "General Input" }, run.Functions("B3"));
+                Assert.Equal(new[] { "General Input", "Detect L-H Event", "Quadrature Pulse Counter" }, run.Functions("C2"));
+                Assert.Equal(new[] { "General Input", "Detect L-H Event" }, run.Functions("C1"));
+                Assert.Equal(new[] { "General Input", "Detect L-H Event" }, run.Functions("C6"));
             }
         }
 

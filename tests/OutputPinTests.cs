@@ -7,10 +7,14 @@ namespace mPCIe_DIO_24s.Tests
 {
     public class OutputPinTests
     {
-        static string[] Functions(ProgramRun run, string pin)
+        /// <summary>
+        /// Sets port B as output and picks a function of one of its lines; returns its dialog.
+        /// </summary>
+        static T OpenOnPortB<T>(ProgramRun run, string pin, string function) where T : Form
         {
-            ComboBox list = Find<ComboBox>(run.Pin(pin), "cbAltFun");
-            return run.Get(run.Main, () => list.Items.Cast<string>().ToArray());
+            run.SetDirection("B", eDirection.eOutput);
+            run.Choose(pin, function);
+            return run.WaitFor<T>();
         }
 
         static void Fill(ProgramRun run, Form dialog, params string[] namesAndTexts)
@@ -46,11 +50,11 @@ namespace mPCIe_DIO_24s.Tests
                 Assert.Equal(0x00u, WaitForReg(0x03, 0x00u));
                 Assert.Equal(0x0Fu, WaitForReg(0x02, 0x0Fu));
 
-                Assert.Equal(new[] { "General Output" }, Functions(run, "A5"));
-                Assert.Equal(new[] { "General Output", "Generate Pulse Train", "Generate PWM" }, Functions(run, "B5"));
-                Assert.Equal(new[] { "General Output", "Generate Pulse Train" }, Functions(run, "C2"));
-                Assert.Equal(new[] { "General Output", "Generate Pulse Train", "Motor Control Output" }, Functions(run, "C4"));
-                Assert.Equal(new[] { "General Output", "Generate Pulse Train" }, Functions(run, "C7"));
+                Assert.Equal(new[] { "General Output" }, run.Functions("A5"));
+                Assert.Equal(new[] { "General Output", "Generate Pulse Train", "Generate PWM" }, run.Functions("B5"));
+                Assert.Equal(new[] { "General Output", "Generate Pulse Train" }, run.Functions("C2"));
+                Assert.Equal(new[] { "General Output", "Generate Pulse Train", "Motor Control Output" }, run.Functions("C4"));
+                Assert.Equal(new[] { "General Output", "Generate Pulse Train" }, run.Functions("C7"));
             }
         }
 
@@ -80,9 +84,7 @@ namespace mPCIe_DIO_24s.Tests
             using (ProgramRun run = new ProgramRun())
             {
                 run.Start();
-                run.SetDirection("B", eDirection.eOutput);
-                run.Choose("B1", "Generate Pulse Train");
-                Winform_PulseTrainConfig dialog = run.WaitFor<Winform_PulseTrainConfig>();
+                Winform_PulseTrainConfig dialog = OpenOnPortB<Winform_PulseTrainConfig>(run, "B1", "Generate Pulse Train");
                 run.Do(dialog, () =>
                 {
                     Find<ComboBox>(dialog, "cbPulseDir").SelectedIndex = 0;
@@ -107,9 +109,7 @@ namespace mPCIe_DIO_24s.Tests
             using (ProgramRun run = new ProgramRun())
             {
                 run.Start();
-                run.SetDirection("B", eDirection.eOutput);
-                run.Choose("B0", "Generate Pulse Train");
-                Winform_PulseTrainConfig dialog = run.WaitFor<Winform_PulseTrainConfig>();
+                Winform_PulseTrainConfig dialog = OpenOnPortB<Winform_PulseTrainConfig>(run, "B0", "Generate Pulse Train");
 
                 run.Press(dialog, "btOk");
                 Assert.Equal("Please enter Pulse Length, Number of Pulses and Time B/w Pulses", run.Answer("OK"));
@@ -130,9 +130,7 @@ namespace mPCIe_DIO_24s.Tests
             using (ProgramRun run = new ProgramRun())
             {
                 run.Start();
-                run.SetDirection("B", eDirection.eOutput);
-                run.Choose("B2", "Generate PWM");
-                PWMGenConfigWinform dialog = run.WaitFor<PWMGenConfigWinform>();
+                PWMGenConfigWinform dialog = OpenOnPortB<PWMGenConfigWinform>(run, "B2", "Generate PWM");
                 Fill(run, dialog, "tbTimePeriod", "0.4", "tbDutyCycle", "25");
                 run.Press(dialog, "btOk");
 
@@ -151,9 +149,7 @@ namespace mPCIe_DIO_24s.Tests
             using (ProgramRun run = new ProgramRun())
             {
                 run.Start();
-                run.SetDirection("B", eDirection.eOutput);
-                run.Choose("B2", "Generate PWM");
-                PWMGenConfigWinform dialog = run.WaitFor<PWMGenConfigWinform>();
+                PWMGenConfigWinform dialog = OpenOnPortB<PWMGenConfigWinform>(run, "B2", "Generate PWM");
 
                 run.Press(dialog, "btOk");
                 Assert.Equal("Please enter Time Period and Duty Cycle", run.Answer("OK"));
@@ -174,9 +170,7 @@ namespace mPCIe_DIO_24s.Tests
             using (ProgramRun run = new ProgramRun())
             {
                 run.Start();
-                run.SetDirection("B", eDirection.eOutput);
-                run.Choose("B2", "Generate PWM");
-                PWMGenConfigWinform dialog = run.WaitFor<PWMGenConfigWinform>();
+                PWMGenConfigWinform dialog = OpenOnPortB<PWMGenConfigWinform>(run, "B2", "Generate PWM");
                 Fill(run, dialog, "tbTimePeriod", "0.4", "tbDutyCycle", "25");
                 run.Press(dialog, "btOk");
                 Play(0x34, 0x100);

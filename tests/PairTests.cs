@@ -7,7 +7,7 @@ namespace mPCIe_DIO_24s.Tests
 {
     public class PairTests
     {
-        static void ClaimCounterOnC0(ProgramRun run)
+        internal static void ClaimCounterOnC0(ProgramRun run)
         {
             run.Choose("C0", "Quadrature Pulse Counter");
             Assert.Equal("Quadrature input is a pair of signals. \r\nLines PC0 & PC1 will be configured as Quadrature input. \r\rDo you want to continue?", run.Answer("Yes"));
@@ -16,16 +16,7 @@ namespace mPCIe_DIO_24s.Tests
             WaitForValue(() => run.Get(run.Main, () => functions.Enabled), false);
         }
 
-        /// <summary>
-        /// The last two values written to the counter register 0x40, from the driver's log.
-        /// </summary>
-        static string LastCounterWrites(ProgramRun run)
-        {
-            string[] writes = run.DriverLog().Where(line => line.Contains("0x0040 <-")).Select(line => line.Substring(line.Length - 10)).ToArray();
-            return string.Join(" ", writes.Skip(writes.Length - 2));
-        }
-
-        static void TickResetOnEvent(ProgramRun run, bool isChecked)
+        internal static void TickResetOnEvent(ProgramRun run, bool isChecked)
         {
             CheckBox resetOnEvent = Find<CheckBox>(run.Pin("C0"), "cbResetOnEvent");
             run.Post(run.Main, () => resetOnEvent.Checked = isChecked);
@@ -35,7 +26,7 @@ namespace mPCIe_DIO_24s.Tests
         /// <summary>
         /// Port CL as output gives its lines General Output, which releases the counter.
         /// </summary>
-        static void ReleaseCounter(ProgramRun run)
+        internal static void ReleaseCounter(ProgramRun run)
         {
             run.SetDirection("CL", eDirection.eOutput);
         }
@@ -57,7 +48,7 @@ namespace mPCIe_DIO_24s.Tests
                 Assert.Equal("123", run.WaitForText("C1", "tbMotOpStatus", "123"));
 
                 run.Press(run.Pin("C1"), "btMotorOpStart");
-                Assert.Equal("0x00000039 0x00000029", WaitForValue(() => LastCounterWrites(run), "0x00000039 0x00000029"));
+                Assert.Equal("0x00000039 0x00000029", WaitForValue(() => run.LastWrites(0x40, 2), "0x00000039 0x00000029"));
                 ReleaseCounter(run);
             }
         }

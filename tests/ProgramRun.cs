@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -11,24 +12,44 @@ using AIOWDMNet;
 namespace mPCIe_DIO_24s.Tests
 {
     /// <summary>
-    /// Runs the program as Program.Main does, on its own STA thread, and reaches its windows from
-    /// the test. Dispose closes whatever is still open, so no window or IRQ thread outlives a test.
+    /// Runs the program as Program.Main does, on an STA thread, and reaches its windows from the
+    /// test. Dispose closes whatever is still open, so no window or IRQ thread outlives a test.
+    /// All runs share one UI thread, one after another: Mono's X11 driver hands a window's events
+    /// to whichever UI thread reads them, which broke runs when each had a thread of its own.
     /// </summary>
     sealed class ProgramRun : IDisposable
     {
         const int TimeoutMs = 10000;
-        readonly Thread uiThread;
+        static readonly BlockingCollection<Action> runs = new BlockingCollection<Action>();
+        static readonly Thread uiThread = StartUiThread();
+        readonly ManualResetEventSlim ended = new ManualResetEventSlim();
+        Exception failure;
         /// <summary>
         /// Windows of earlier runs that Mono still lists as open; they are no part of this run.
         /// </summary>
         readonly Form[] earlierForms = OpenForms();
 
+        static Thread StartUiThread()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action run in runs.GetConsumingEnumerable())
+                    run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            return thread;
+        }
+
         public ProgramRun()
         {
-            uiThread = new Thread(() => typeof(Main_Form).Assembly.EntryPoint.Invoke(null, null));
-            uiThread.SetApartmentState(ApartmentState.STA);
-            uiThread.IsBackground = true;
-            uiThread.Start();
+            runs.Add(() =>
+            {
+                try { typeof(Main_Form).Assembly.EntryPoint.Invoke(null, null); }
+                catch (Exception e) { failure = e; }
+                ended.Set();
+            });
         }
 
         public static Form[] OpenForms()
@@ -157,15 +178,27 @@ namespace mPCIe_DIO_24s.Tests
         }
 
         /// <summary>
-        /// The driver's list of writes, as its log window (button1) shows it.
+        /// The last values written to a register, oldest first, from the driver's list of writes
+        /// that its log window (button1) shows.
         /// </summary>
-        public string[] DriverLog()
+        public string LastWrites(uint offset, int count)
         {
-            return Get(Main, () =>
+            string[] writes = Get(Main, () =>
             {
                 using (AIOWDMLog log = new AIOWDMLog())
                     return Find<ListBox>(log, "lbWrites").Items.Cast<string>().ToArray();
             });
+            string[] values = writes.Where(line => line.Contains("0x" + offset.ToString("X4") + " <-")).Select(line => line.Substring(line.Length - 10)).ToArray();
+            return string.Join(" ", values.Skip(values.Length - count));
+        }
+
+        /// <summary>
+        /// The entries of a pin's function list.
+        /// </summary>
+        public string[] Functions(string pin)
+        {
+            ComboBox list = Find<ComboBox>(Pin(pin), "cbAltFun");
+            return Get(Main, () => list.Items.Cast<string>().ToArray());
         }
 
         public static uint Reg(uint offset)
@@ -220,20 +253,27 @@ namespace mPCIe_DIO_24s.Tests
         /// </summary>
         public bool WaitForEnd()
         {
-            return uiThread.Join(TimeoutMs);
+            return ended.Wait(TimeoutMs);
         }
 
+        /// <summary>
+        /// Closes the windows of the run one at a time, the last opened first, so that each modal
+        /// loop ends before the window under it closes.
+        /// </summary>
         public void Dispose()
         {
-            for (int i = 0; i < 5 && uiThread.IsAlive; i++)
+            for (int i = 0; i < 20 && !ended.IsSet; i++)
             {
-                foreach (Form form in OwnForms().Reverse())
-                {
-                    try { form.BeginInvoke((Action)form.Close); }
-                    catch (InvalidOperationException) { }
-                }
-                uiThread.Join(2000);
+                Form top = OwnForms().LastOrDefault(f => !f.IsDisposed);
+                if (top == null)
+                    break;
+                try { top.BeginInvoke((Action)top.Close); }
+                catch (InvalidOperationException) { }
+                WaitForValue(() => top.IsDisposed || !OpenForms().Contains(top) || ended.IsSet, true);
             }
+            ended.Wait(TimeoutMs);
+            if (failure != null)
+                throw new InvalidOperationException("The program failed", failure);
         }
     }
 }
