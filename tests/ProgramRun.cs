@@ -258,7 +258,8 @@ namespace mPCIe_DIO_24s.Tests
 
         /// <summary>
         /// Closes the windows of the run one at a time, the last opened first, so that each modal
-        /// loop ends before the window under it closes.
+        /// loop has ended before the window under it closes: closing the main window from inside
+        /// a dialog's loop has left Mono's main loop running.
         /// </summary>
         public void Dispose()
         {
@@ -269,9 +270,10 @@ namespace mPCIe_DIO_24s.Tests
                     break;
                 try { top.BeginInvoke((Action)top.Close); }
                 catch (InvalidOperationException) { }
-                WaitForValue(() => top.IsDisposed || !OpenForms().Contains(top) || ended.IsSet, true);
+                WaitForValue(() => ended.IsSet || ((top.IsDisposed || !OpenForms().Contains(top)) && !top.Modal), true);
             }
-            ended.Wait(TimeoutMs);
+            if (!ended.Wait(TimeoutMs))
+                throw new TimeoutException("The program did not end");
             if (failure != null)
                 throw new InvalidOperationException("The program failed", failure);
         }
