@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static mPCIe_DIO_24s.Tests.ProgramRun;
