@@ -129,9 +129,9 @@ namespace mPCIe_DIO_24s
 
 
 
-                // If the whole KHz part is not 0, we will select KHz as the list, else we select Hz as the list
+                // A whole number of KHz is shown in KHz, else in Hz, because the box takes whole numbers only
 
-                if((UInt16)Main_Form.ConfigurationParam[(int)result.Item1, (int)result.Item2].McsConfig.BaseFreqKhz > 0)
+                if(Main_Form.ConfigurationParam[(int)result.Item1, (int)result.Item2].McsConfig.BaseFreqKhz % 1 == 0)
 
                 {
 
@@ -145,8 +145,7 @@ namespace mPCIe_DIO_24s
 
                 {
 
-                    // A stored value below 1 kHz is shown in Hz. For example, 0.25 kHz casts to 0
-                    // above and is shown here as 250.
+                    // For example, 0.25 kHz is shown here as 250 and 1.5 kHz as 1500.
                     tbBaseFreq.Text = (Main_Form.ConfigurationParam[(int)result.Item1, (int)result.Item2].McsConfig.BaseFreqKhz * 1000).ToString();
 
                     cbFreqUnit.SelectedIndex = 0;   // Select Hz

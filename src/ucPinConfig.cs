@@ -946,33 +946,39 @@ namespace mPCIe_DIO_24s
             DialogResult dialogResult;
             string pinName = null;
 
+            // The box sits on the counter's own row.
+            lastUpdatedPinName = (fLytPanAltFun.Parent).Name;
+            portPinName = Main_Form.GetQdcPortPinDetails();
+            ePortName pName = portPinName.Item1;
+            ePinNum pNum = portPinName.Item2;
+
+            // check the first line is PC2 or PC1
+            if (Main_Form.ConfigurationParam[(int)pName, (int)pNum].PinNumber == ePinNum.ePin0)
+                pinName = "PC2";
+            else
+                pinName = "PC1";
+
             if (cbResetOnEvent.Checked)
             {
-                portPinName = Main_Form.GetQdcPortPinDetails();
-                ePortName pName = portPinName.Item1;
-                ePinNum pNum = portPinName.Item2;
-
-                // check the first line is PC2 or PC1
-                if (Main_Form.ConfigurationParam[(int)pName, (int)pNum].PinNumber == ePinNum.ePin0)
-                    pinName = "PC2";
-                else
-                    pinName = "PC1";
-
                 // Inform the user about the reset source for Quadrature Counter
                 dialogResult = MessageBox.Show("Do you want to enable " + pinName + " as reset source for Quadrature Counter"
                                                         , "Warning", MessageBoxButtons.YesNo);
 
-                // Answering No unchecks the box. That raises this handler again and takes the else
-                // branch, which sends a reset configuration with trigger type eNone.
+                // Answering No only unchecks the box. The handler is unhooked meanwhile, so
+                // nothing is sent.
                 if (dialogResult == DialogResult.Yes)
                     QuadratureControlInputConfigUpdate(pinName);
                 else
+                {
+                    cbResetOnEvent.CheckedChanged -= new System.EventHandler(cbResetOnEvent_CheckedChanged);
                     cbResetOnEvent.Checked = false;
+                    cbResetOnEvent.CheckedChanged += new System.EventHandler(cbResetOnEvent_CheckedChanged);
+                }
             }
             else
             {
-                // This resolves the pin from lastUpdatedPinName as it stands at this moment. It
-                // may be the reset pin set by QuadratureControlInputConfigUpdate.
+                // Disables the index pin that ticking enabled, whatever pin was touched since.
+                lastUpdatedPinName = pinName.Remove(0, 1);
                 portPinName = GetLastUpdatedPortPinName();
                 pinConfig.PortName = portPinName.Item1;
                 pinConfig.PinNumber = portPinName.Item2;

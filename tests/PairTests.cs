@@ -89,6 +89,56 @@ namespace mPCIe_DIO_24s.Tests
         }
 
         [Fact]
+        public void AnsweringNoToTheResetSourceOnlyUnticksTheBox()
+        {
+            Play(0x44, 0x10);
+            using (ProgramRun run = new ProgramRun())
+            {
+                run.Start();
+                ClaimCounterOnC0(run);
+                Assert.Equal("16", run.WaitForText("C1", "tbMotOpStatus", "16"));
+
+                TickResetOnEvent(run, true);
+                run.Answer("No");
+                Assert.False(run.Get(run.Main, () => Find<CheckBox>(run.Pin("C0"), "cbResetOnEvent").Checked));
+                Play(0x44, 0x20);
+                Assert.Equal("32", run.WaitForText("C1", "tbMotOpStatus", "32"));
+                ReleaseCounter(run);
+            }
+        }
+
+        [Fact]
+        public void ResetOnEventActsOnTheCounterAndItsIndexPinWhateverPinWasTouchedLast()
+        {
+            Play(0x1300, 0x1234);
+            Play(0x38, 0);
+            using (ProgramRun run = new ProgramRun())
+            {
+                run.Start();
+                ClaimCounterOnC0(run);
+                run.Choose("C3", "Detect L-H Event");
+                run.Answer("Yes");
+                Assert.Equal(0x40002u, WaitForReg(0x1400, 0x40002u));
+
+                TickResetOnEvent(run, true);
+                run.Answer("Yes");
+                Assert.Equal(0x69u, WaitForReg(0x40, 0x69u));
+                Play(0x38, 0x08000000);
+                Assert.Equal("Rising Edge", run.WaitForText("C3", "tbMotOpStatus", "Rising Edge"));
+
+                run.Press(run.Pin("C3"), "btMotorOpStart");
+                TickResetOnEvent(run, false);
+                Assert.Equal(0u, WaitForReg(0x1300, 0u));
+                Assert.Equal(0x40002u, Reg(0x1400));
+                Assert.Equal(0x29u, WaitForReg(0x40, 0x29u));
+                Assert.True(WaitForValue(() => run.Get(run.Main, () => run.Pin("C2").Enabled), true));
+                Play(0x38, 0x08000000);
+                Assert.Equal("Rising Edge", run.WaitForText("C3", "tbMotOpStatus", "Rising Edge"));
+                ReleaseCounter(run);
+            }
+        }
+
+        [Fact]
         public void ReleasingTheCounterLineFreesTheCounterAndTheIndexPin()
         {
             using (ProgramRun run = new ProgramRun())
@@ -120,12 +170,12 @@ namespace mPCIe_DIO_24s.Tests
             return run.WaitFor<McsConfigWinForm>();
         }
 
-        static void PressOk(ProgramRun run, McsConfigWinForm dialog, string baseFreq, string offsetCount)
+        static void PressOk(ProgramRun run, McsConfigWinForm dialog, string baseFreq, string offsetCount, int freqUnit = 1)
         {
             run.Do(dialog, () =>
             {
                 Find<ComboBox>(dialog, "cbMotDir").SelectedIndex = 0;
-                Find<ComboBox>(dialog, "cbFreqUnit").SelectedIndex = 1;
+                Find<ComboBox>(dialog, "cbFreqUnit").SelectedIndex = freqUnit;
                 Find<TextBox>(dialog, "tbBaseFreq").Text = baseFreq;
                 Find<TextBox>(dialog, "tbOffCnt").Text = offsetCount;
             });
@@ -163,6 +213,26 @@ namespace mPCIe_DIO_24s.Tests
                 run.Do(edit, edit.Close);
                 ReleaseMotorOutput(run);
                 Assert.Equal(0u, WaitForReg(0x60, 0u));
+            }
+        }
+
+        [Fact]
+        public void MotorControlOutputEditFillsAFrequencyInHzThatItsOkAccepts()
+        {
+            using (ProgramRun run = new ProgramRun())
+            {
+                run.Start();
+                McsConfigWinForm dialog = ClaimMotorOutputOnC4(run);
+                PressOk(run, dialog, "1500", "10", 0);
+                Assert.Equal(0xA2C2u, WaitForReg(0x64, 0xA2C2u));
+                Assert.Equal("F : 10 Steps", run.WaitForText("C4", "tbMotOpStatus", "F : 10 Steps"));
+
+                run.Press(run.Pin("C4"), "btMotorOpStart");
+                McsConfigWinForm edit = run.WaitFor<McsConfigWinForm>();
+                Assert.Equal("1500 Hz", run.Get(edit, () => Find<TextBox>(edit, "tbBaseFreq").Text + " " + Find<ComboBox>(edit, "cbFreqUnit").Text));
+                run.Press(edit, "btOk");
+                Assert.Equal("0x0000A2C2 0x0000A2C2", WaitForValue(() => run.LastWrites(0x64, 2), "0x0000A2C2 0x0000A2C2"));
+                ReleaseMotorOutput(run);
             }
         }
 
