@@ -946,8 +946,6 @@ namespace mPCIe_DIO_24s
             DialogResult dialogResult;
             string pinName = null;
 
-            // The box sits on the counter's own row.
-            lastUpdatedPinName = (fLytPanAltFun.Parent).Name;
             portPinName = Main_Form.GetQdcPortPinDetails();
             ePortName pName = portPinName.Item1;
             ePinNum pNum = portPinName.Item2;
@@ -960,6 +958,9 @@ namespace mPCIe_DIO_24s
 
             if (cbResetOnEvent.Checked)
             {
+                // The box sits on the counter's own row, which the update below reads first.
+                lastUpdatedPinName = (fLytPanAltFun.Parent).Name;
+
                 // Inform the user about the reset source for Quadrature Counter
                 dialogResult = MessageBox.Show("Do you want to enable " + pinName + " as reset source for Quadrature Counter"
                                                         , "Warning", MessageBoxButtons.YesNo);
