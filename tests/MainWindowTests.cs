@@ -68,7 +68,8 @@ namespace mPCIe_DIO_24s.Tests
                 PairTests.ClaimCounterOnC0(run);
                 PairTests.TickResetOnEvent(run, true);
                 run.Answer("Yes");
-                WaitForReg(0x40, 0x69);
+                // PC2's row is disabled only after the program has saved it as the index pin.
+                WaitForValue(() => run.Get(run.Main, () => run.Pin("C2").Enabled), false);
 
                 Play(0x38, 0x04000000);
                 WaitForReg(0x38, 0);

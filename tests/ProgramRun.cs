@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -28,6 +29,11 @@ namespace mPCIe_DIO_24s.Tests
         /// Windows of earlier runs that Mono still lists as open; they are no part of this run.
         /// </summary>
         readonly Form[] earlierForms = OpenForms();
+        /// <summary>
+        /// Windows that the test waited for or answered. One that a test closes leaves Mono's list
+        /// at once, but its modal loop runs on until its next message.
+        /// </summary>
+        readonly List<Form> seenForms = new List<Form>();
 
         static Thread StartUiThread()
         {
@@ -85,7 +91,9 @@ namespace mPCIe_DIO_24s.Tests
         public T WaitFor<T>() where T : Form
         {
             FieldInfo shown = typeof(Form).GetField("shown_raised", BindingFlags.NonPublic | BindingFlags.Instance);
-            return Until(() => OwnForms().OfType<T>().FirstOrDefault(f => f.Visible && (bool)shown.GetValue(f) && !f.IsDisposed));
+            T form = Until(() => OwnForms().OfType<T>().FirstOrDefault(f => f.Visible && (bool)shown.GetValue(f) && !f.IsDisposed));
+            seenForms.Add(form);
+            return form;
         }
 
         public Main_Form Main { get; private set; }
@@ -242,6 +250,7 @@ namespace mPCIe_DIO_24s.Tests
         public string Answer(string button)
         {
             Form box = Until(() => OwnForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible));
+            seenForms.Add(box);
             string message = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             Post(box, () => box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
             Until(() => OpenForms().Contains(box) ? null : box);
@@ -258,13 +267,15 @@ namespace mPCIe_DIO_24s.Tests
 
         /// <summary>
         /// Closes the windows of the run one at a time, the last opened first, so that each modal
-        /// loop has ended before the window under it closes: closing the main window from inside
-        /// a dialog's loop has left Mono's main loop running.
+        /// loop, also that of a window the test closed, has ended before the window under it
+        /// closes: closing the main window from inside a dialog's loop has left Mono's main loop
+        /// running.
         /// </summary>
         public void Dispose()
         {
             for (int i = 0; i < 20 && !ended.IsSet; i++)
             {
+                WaitForValue(() => seenForms.Any(f => f.Modal && !OpenForms().Contains(f)), false);
                 Form top = OwnForms().LastOrDefault(f => !f.IsDisposed);
                 if (top == null)
                     break;
