@@ -91,7 +91,7 @@ namespace mPCIe_DIO_24s
         /// <summary>
         /// Runs ProcessIrqThread, which blocks in WaitForIRQ. It writes interruptStatusRegData, and
         /// the UI thread reads it and clears its bits in PeriodicTimer_Tick without a lock. It is a
-        /// foreground thread, so the process exits only after FormClosing aborts it.
+        /// background thread, so the process exits even while it waits in the driver.
         /// </summary>
         private static Thread irqThreadHandler = null;
 
@@ -936,6 +936,8 @@ namespace mPCIe_DIO_24s
             // The thread spends its time blocked in WaitForIRQ. The priority only matters for how
             // soon an IRQ is logged once the wait returns.
             irqThreadHandler.Priority = ThreadPriority.Highest;
+            // Abort can't end a wait inside the driver, so the thread must not hold the process.
+            irqThreadHandler.IsBackground = true;
             irqThreadHandler.Start();
         }
 
@@ -1059,7 +1061,7 @@ namespace mPCIe_DIO_24s
         /// </summary>
         private void ProcessIrqThread()
         {
-            // The loop never exits on its own; only the abort in FormClosing ends it.
+            // It never exits on its own; the abort in FormClosing or the process's end stops it.
             uint offset = 0; 
             string message = null;
             uint enabledIrqTmp = 0;

@@ -53,12 +53,12 @@ namespace mPCIe_DIO_24s {
             InitializeComponent();
         }
 
-        public static eOutputAltFunction PulseDetect_Trigger_type {
-            get { return (eOutputAltFunction)trigger_type; }
+        public static eOutputConfigParams PulseDetect_Trigger_type {
+            get { return trigger_type; }
         }
 
-        public static eOutputAltFunction Trigger_Type {
-            get { return (eOutputAltFunction)trigger_type; }
+        public static eOutputConfigParams Trigger_Type {
+            get { return trigger_type; }
         }
         private void btOK_Click(object sender, EventArgs e) {
             // Rising edge starts checked, and radio buttons in one container uncheck each other,

@@ -33,9 +33,9 @@ namespace mPCIe_DIO_24s
         // static variable to store the last updated pin name
         static string lastUpdatedPinName = null;
 
-        // static variable to store the last alt fun value. This is used to detected
+        // variable to store this pin's last alt fun value. This is used to detected
         // any error while switching alt function and reverting back to the old value
-        static int comboboxAltFunPreviousValue = 0;
+        int comboboxAltFunPreviousValue = 0;
 
         #region Public properties
 
@@ -722,8 +722,7 @@ namespace mPCIe_DIO_24s
                         {
                             // Setting SelectedIndex raises SelectedIndexChanged again for the
                             // restored entry, which re-applies that entry's configuration. The
-                            // restored index is the shared static captured on the last Click of
-                            // any pin's list.
+                            // restored index is the one captured on the last Click of this list.
                             cbAltFun.SelectedIndex = comboboxAltFunPreviousValue;
                         }
                     }
@@ -1002,9 +1001,8 @@ namespace mPCIe_DIO_24s
         //--------------------------------------------------------------------------
         private void cbAltFun_Click(object sender, EventArgs e)
         {
-            // This value is static and shared by all pins. It holds the index from whichever pin's
-            // list was clicked last, and is used as the revert target when a pair function is
-            // refused.
+            // Each pin keeps its own value. It holds the index this list had when it was last
+            // clicked, and is used as the revert target when a pair function is refused.
             comboboxAltFunPreviousValue = cbAltFun.SelectedIndex;
         }
 

@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static mPCIe_DIO_24s.Tests.ProgramRun;
@@ -243,6 +245,10 @@ namespace mPCIe_DIO_24s.Tests
             using (ProgramRun run = new ProgramRun())
             {
                 run.Start();
+                // A click on another pin's longer list keeps an index that C6's list doesn't have.
+                run.Choose("A5", "Measure Duty Cycle");
+                ComboBox a5 = Find<ComboBox>(run.Pin("A5"), "cbAltFun");
+                run.Do(run.Main, () => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(a5, new object[] { EventArgs.Empty }));
                 McsConfigWinForm dialog = ClaimMotorOutputOnC4(run);
 
                 PressOk(run, dialog, "", "100");
