@@ -126,10 +126,14 @@ namespace mPCIe_DIO_24s
         /// Example: port B pin 3 has base 0xC00, so its counter is at 0xC04.
         /// </summary>
         private uint[,] pinConfigRegBaseAddress = new uint[,]{
-            {0x100, 0x200, 0x300, 0x400, 0x500, 0x600, 0x700, 0x800},
-            {0x900, 0xA00, 0xB00, 0xC00, 0xD00, 0xE00, 0xF00, 0x1000},
-            {0x1100, 0x1200, 0x1300, 0x1400, 0xAA55, 0xAA55, 0xAA55, 0xAA55},
-            {0xAA55,0xAA55, 0xAA55, 0xAA55, 0x1500, 0x1600, 0x1700, 0x1800}
+            {RegisterOffsetBase.PA0_OFFSET, RegisterOffsetBase.PA1_OFFSET, RegisterOffsetBase.PA2_OFFSET, RegisterOffsetBase.PA3_OFFSET,
+             RegisterOffsetBase.PA4_OFFSET, RegisterOffsetBase.PA5_OFFSET, RegisterOffsetBase.PA6_OFFSET, RegisterOffsetBase.PA7_OFFSET},
+            {RegisterOffsetBase.PB0_OFFSET, RegisterOffsetBase.PB1_OFFSET, RegisterOffsetBase.PB2_OFFSET, RegisterOffsetBase.PB3_OFFSET,
+             RegisterOffsetBase.PB4_OFFSET, RegisterOffsetBase.PB5_OFFSET, RegisterOffsetBase.PB6_OFFSET, RegisterOffsetBase.PB7_OFFSET},
+            {RegisterOffsetBase.PC0_OFFSET, RegisterOffsetBase.PC1_OFFSET, RegisterOffsetBase.PC2_OFFSET, RegisterOffsetBase.PC3_OFFSET,
+             RegisterOffsetBase.NOT_USED, RegisterOffsetBase.NOT_USED, RegisterOffsetBase.NOT_USED, RegisterOffsetBase.NOT_USED},
+            {RegisterOffsetBase.NOT_USED, RegisterOffsetBase.NOT_USED, RegisterOffsetBase.NOT_USED, RegisterOffsetBase.NOT_USED,
+             RegisterOffsetBase.PC4_OFFSET, RegisterOffsetBase.PC5_OFFSET, RegisterOffsetBase.PC6_OFFSET, RegisterOffsetBase.PC7_OFFSET}
         };
         #endregion Private Members
         #endregion Class Members
@@ -201,9 +205,9 @@ namespace mPCIe_DIO_24s
                         readData = AIOWDM.RelInPortL(cardNumber, regData);
                         // First turn ON Debounce Circuit.
                         if (configParam.EnableDebounce)
-                            readData = readData | 0x00000080;
+                            readData = readData | RegData.IDBE_BIT;
                         else
-                            readData = readData & 0xffffff7f;
+                            readData = readData & ~RegData.IDBE_BIT;
 
                         AIOWDM.RelOutPortL(cardNumber, regData, readData);
                     }
@@ -237,7 +241,7 @@ namespace mPCIe_DIO_24s
                         // can claim it again.
                         IsQdcUsed = false;
                         // Reset the register.
-                        AIOWDM.RelOutPortL(cardNumber, 0x40, 0);
+                        AIOWDM.RelOutPortL(cardNumber, RegisterOffsetBase.QDC_CONFIG_REG, 0);
                     }
 
 
@@ -247,7 +251,7 @@ namespace mPCIe_DIO_24s
                     {
                         // User has chosen this pin for AIO operations
                         // It will reset the control register and all the MCS operations.
-                        AIOWDM.RelOutPortL(cardNumber, 0x60, 0);
+                        AIOWDM.RelOutPortL(cardNumber, RegisterOffsetBase.MCS_CONFIG_REG, 0);
                         // Zeroing 0x60 stops the generator. Clearing the owner lets a later
                         // eGenQuad on any pin pass the ownership check.
                         mcsPortName = ePortName.ePortUnknown;
@@ -280,11 +284,11 @@ namespace mPCIe_DIO_24s
                     readData = readData & 0xFFFFFFF0;
 
                     // Update event detection type to Rising Edge.
-                    readData = readData | 0x00000002;
+                    readData = readData | RegData.ALT_FUN_L2H;
 
                     // Update interrupt enable if required.
                     if (enblIrq)
-                        readData = readData | 0x00040000;
+                        readData = readData | RegData.IRQ_EN;
 
                     AIOWDM.RelOutPortL(cardNumber, regData, readData);
 
@@ -366,11 +370,11 @@ namespace mPCIe_DIO_24s
                             // Only the second pin of the claimed pair (qdcPinNumber + 1) resets
                             // the counter. Bit 4 of 0x40 is pulsed high then low with the other
                             // bits kept, as in ResetQdcCounter.
-                            regData = 0x40;
+                            regData = RegisterOffsetBase.QDC_CONFIG_REG;
                             readData = AIOWDM.RelInPortL(cardNumber, regData);
-                            readData = readData | 0x00000010;
+                            readData = readData | RegData.QDC_RST;
                             AIOWDM.RelOutPortL(cardNumber, regData, readData);
-                            readData = readData & 0xFFFFFFEF;
+                            readData = readData & ~RegData.QDC_RST;
                             AIOWDM.RelOutPortL(cardNumber, regData, readData);
                             /* Reset AISTREAM_QDC_CNT_LAST only when we resetting the counter.
                              * So that continuous acquisition will not be interrupted */
@@ -396,8 +400,8 @@ namespace mPCIe_DIO_24s
 
                             // Bit 5 plus the pair number in the low nibble. Example: port B pin 2
                             // is pair 6, so 0x26 is written, overwriting every other bit of 0x40.
-                            regData = 0x40;
-                            readData = 0x00000020;
+                            regData = RegisterOffsetBase.QDC_CONFIG_REG;
+                            readData = RegData.QDC_SEL;
                             // Pair numbers stay within 1–12, so they fit the low nibble of 0x40.
                             readData |= GetQuadraturePairNumber(configParam.PortName, configParam.PinNumber);
 
@@ -420,7 +424,7 @@ namespace mPCIe_DIO_24s
                     {
                         // User has chosen this pin for GPO operations
                         // It will reset the control register and all the MCS operations.
-                        AIOWDM.RelOutPortL(cardNumber, 0x60, 0);
+                        AIOWDM.RelOutPortL(cardNumber, RegisterOffsetBase.MCS_CONFIG_REG, 0);
                         mcsPortName = ePortName.ePortUnknown;
                         mcsPinNumber = ePinNum.ePinUnknown;
                         IsMcsUsed = false;
@@ -444,7 +448,7 @@ namespace mPCIe_DIO_24s
                         }
 
                         // Reset the register.
-                        AIOWDM.RelOutPortL(cardNumber, 0x40, 0);
+                        AIOWDM.RelOutPortL(cardNumber, RegisterOffsetBase.QDC_CONFIG_REG, 0);
 
                         // Counter owner released after 0x40 is zeroed.
                         qdcPortName = ePortName.ePortUnknown;
@@ -488,13 +492,13 @@ namespace mPCIe_DIO_24s
                         if (configParam.PulseTrainConfig.PulseDir == eConfigParam.ePulseDirLow)
                         {
                             regData = mainForm.pinConfigRegBaseAddress[(ushort)configParam.PortName, (ushort)configParam.PinNumber];
-                            readData = 0x00010000;//bit 16 need to change to change the output to low.
+                            readData = RegData.ALT_FUN_OPTG;//bit 16 need to change to change the output to low.
                             AIOWDM.RelOutPortL(cardNumber, regData, readData);
                         }
                         else if (configParam.PulseTrainConfig.PulseDir == eConfigParam.ePulseDirHigh)
                         {
                             regData = mainForm.pinConfigRegBaseAddress[(ushort)configParam.PortName, (ushort)configParam.PinNumber];
-                            readData = 0x00090000;// 19th bit 18 need to change to increase the count
+                            readData = RegData.ALT_FUN_OPTG | RegData.OPTG_DIR;// 19th bit 18 need to change to increase the count
                             AIOWDM.RelOutPortL(cardNumber, regData, readData);
                         }
                         // Write 4 and 5th byte
@@ -535,7 +539,7 @@ namespace mPCIe_DIO_24s
                         UpdateDisplay(configParam, configMsg);
 
                         // Change From GPO to AO-DutyCycle
-                        ChangeOutputAltFunction(configParam.PortName, configParam.PinNumber, 0x00020000);
+                        ChangeOutputAltFunction(configParam.PortName, configParam.PinNumber, RegData.ALT_FUN_OPWM);
 
                         // Duty output register at +0x18.
                         regData = mainForm.pinConfigRegBaseAddress[(ushort)configParam.PortName, (ushort)configParam.PinNumber] + 0x18;
@@ -574,7 +578,7 @@ namespace mPCIe_DIO_24s
                         mcsPinNumber = configParam.PinNumber;
 
                         // Update Base Frequency.
-                        regData = 0x64;
+                        regData = RegisterOffsetBase.MCS_FREQ_REG;
                         // One period of the base frequency in milliseconds. Half of it in 8 ns
                         // counts is written. Example: 10 kHz gives 0.1 ms, 12500 counts, and 6250
                         // is written to 0x64.
@@ -584,12 +588,12 @@ namespace mPCIe_DIO_24s
                         AIOWDM.RelOutPortL(cardNumber, regData, readData);
 
                         // Update Offset Count
-                        regData = 0x68;
+                        regData = RegisterOffsetBase.MCS_COUNT_REG;
                         readData = configParam.McsConfig.OffsetCount;
                         AIOWDM.RelOutPortL(cardNumber, regData, readData);
 
                         // MCS offset generator control and status register
-                        regData = 0x60;
+                        regData = RegisterOffsetBase.MCS_CONFIG_REG;
                         uint regDataTemp;
                         // The low nibble of the old value is cleared before the pair number is
                         // ORed in.
@@ -598,17 +602,17 @@ namespace mPCIe_DIO_24s
                         // it.
                         regDataTemp = regDataTemp & 0xFFFFFFF0;
 
-                        readData = regDataTemp | 0x10 | GetQuadraturePairNumber(configParam.PortName, configParam.PinNumber);
+                        readData = regDataTemp | RegData.MCS_SEL | GetQuadraturePairNumber(configParam.PortName, configParam.PinNumber);
                         // Its default
-                        readData = readData & 0xFFFFFFDF;
+                        readData = readData & ~RegData.MCS_CTRL;
 
                         // Bit 6 set means forward and clear means reverse. Bit 5 was cleared just
                         // above; SetMCSCtrlBit sets it later as the software trigger. Example:
                         // port A pin 2 forward gives 0x10 | 2 | 0x40 = 0x52 in the low byte.
                         if (configParam.McsConfig.Direction == eConfigParam.eDirForward)
-                            readData = readData | 0x40;
+                            readData = readData | RegData.MCS_DIR;
                         else
-                            readData = readData & 0xFFFFFFBF;
+                            readData = readData & ~RegData.MCS_DIR;
 
                         // Enable Quad Generator
                         AIOWDM.RelOutPortL(cardNumber, regData, readData);
@@ -662,21 +666,21 @@ namespace mPCIe_DIO_24s
             // byte 2, and their pin numbers 0–3 and 4–7 select the nibble.
             if (portName == ePortName.ePortA)
             {
-                writeData = AIOWDM.RelInPortB(cardNumber, 0);
+                writeData = AIOWDM.RelInPortB(cardNumber, RegisterOffsetBase.PORTA_REG);
                 writeData = mainForm.SetClearPin(writeData, (ushort)pinNum, value);
-                AIOWDM.RelOutPortB(cardNumber, 0, (byte)writeData);
+                AIOWDM.RelOutPortB(cardNumber, RegisterOffsetBase.PORTA_REG, (byte)writeData);
             }
             else if (portName == ePortName.ePortB)
             {
-                writeData = AIOWDM.RelInPortB(cardNumber, 1);
+                writeData = AIOWDM.RelInPortB(cardNumber, RegisterOffsetBase.PORTB_REG);
                 writeData = mainForm.SetClearPin(writeData, (ushort)pinNum, value);
-                AIOWDM.RelOutPortB(cardNumber, 1, (byte)writeData);
+                AIOWDM.RelOutPortB(cardNumber, RegisterOffsetBase.PORTB_REG, (byte)writeData);
             }
             else if (portName == ePortName.ePortCL || portName == ePortName.ePortCH)
             {
-                writeData = AIOWDM.RelInPortB(cardNumber, 2);
+                writeData = AIOWDM.RelInPortB(cardNumber, RegisterOffsetBase.PORTC_REG);
                 writeData = mainForm.SetClearPin(writeData, (ushort)pinNum, value);
-                AIOWDM.RelOutPortB(cardNumber, 2, (byte)writeData);
+                AIOWDM.RelOutPortB(cardNumber, RegisterOffsetBase.PORTC_REG, (byte)writeData);
             }
             return ret;
         }
@@ -866,9 +870,9 @@ namespace mPCIe_DIO_24s
                     switch (iDeviceID)
                     {
                         // The recognised device ID.
-                        case 0x0E57:
-                            lbDeviceInfo.Text = "CALDAVEL mPCIe Card";
-                            toolStripStatusLabel1.Text = "CALDAVEL mPCIe CardConnected";
+                        case DeviceInfo.DEVICE_ID:
+                            lbDeviceInfo.Text = DeviceInfo.DEVICE_NAME;
+                            toolStripStatusLabel1.Text = DeviceInfo.DEVICE_NAME + "Connected";
                             cardData.isValid = true;
                             cardData.deviceID = iDeviceID;
                             cardData.baseAddress = iBaseAddress;
@@ -888,7 +892,7 @@ namespace mPCIe_DIO_24s
         private void MainForm_Load(object sender, EventArgs e)
         {
             // The form title is extended once at load.
-            this.Text = this.Text + " v1.2";
+            this.Text = this.Text + " " + DeviceInfo.SOFTWARE_VERSION;
             btAOPRun.Visible = false;
 
             // Must be set before any static member runs. UpdateDisplay, UpdatePinConfig and the
@@ -923,11 +927,11 @@ namespace mPCIe_DIO_24s
             UpdateCardInfo();
 
             // Default.
-            AIOWDM.RelOutPortL(cardNumber, 0x34, 2);
+            AIOWDM.RelOutPortL(cardNumber, RegisterOffsetBase.INT_ENABLE_REG, RegData.GRST_BIT);
             // Together with the write above, this pulses bit 1 of 0x34 and leaves the register at
             // 0. Automode and every pin interrupt enable therefore start cleared, matching the
             // unchecked automode box.
-            AIOWDM.RelOutPortL(cardNumber, 0x34, 0x00);
+            AIOWDM.RelOutPortL(cardNumber, RegisterOffsetBase.INT_ENABLE_REG, 0);
             // Polling starts only after the card has been queried.
             PeriodicTimer.Start();
 
@@ -1036,12 +1040,12 @@ namespace mPCIe_DIO_24s
         {
             // Pulses bit 4 of 0x40 high then low with the other bits kept. Leaving it high would
             // hold the counter in reset.
-            uint regData = 0x40;
+            uint regData = RegisterOffsetBase.QDC_CONFIG_REG;
             uint readData = AIOWDM.RelInPortL(cardNumber, regData);
-            readData = readData | 0x00000010;
+            readData = readData | RegData.QDC_RST;
             // Set first, then cleared below.
             AIOWDM.RelOutPortL(cardNumber, regData, readData);
-            readData = readData & 0xFFFFFFEF;
+            readData = readData & ~RegData.QDC_RST;
             // Returns bit 4 to 0.
             AIOWDM.RelOutPortL(cardNumber, regData, readData);
         }
@@ -1075,13 +1079,13 @@ namespace mPCIe_DIO_24s
                 if (AIOWDM.WaitForIRQ(cardNumber) != 0)
                 {
                     // IRQ has occurred , now find the interrupt status.
-                    interruptStatusRegData = AIOWDM.RelInPortL(cardNumber, 0x38);
+                    interruptStatusRegData = AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.INT_STATUS_REG);
                     // Status from 0x38 is masked by the enable bits in 0x34, so only enabled pins
                     // are logged. Both registers keep pin bits from bit 8 upward: A 8–15, B 16–23,
                     // C 24–31.
-                    uint ienblInpReg = AIOWDM.RelInPortL(cardNumber, 0x34);
+                    uint ienblInpReg = AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.INT_ENABLE_REG);
                     // Clear the IRQ bits by writing max value.
-                    AIOWDM.RelOutPortB(cardNumber, 0x29, 0xFF);
+                    AIOWDM.RelOutPortB(cardNumber, RegisterOffsetBase.GLOBAL_INT_STATUS_CLEAR_REG, RegData.GLOBAL_INT_STATUS_CLEAR);
 
                     // After the shift by 8, bit n is A pin n for n 0–7, B pin n−8 for 8–15, and C
                     // pin n−16 for 16–23. Example: status and enable both 0x00000400 give 0x4,
@@ -1191,17 +1195,17 @@ namespace mPCIe_DIO_24s
 
             // Update event detection type.
             if (configParam.PulseDetectConfig.TriggerType == eConfigParam.eFallingEdge)
-                readData = readData | 0x00000001;
+                readData = readData | RegData.ALT_FUN_H2L;
             else if (configParam.PulseDetectConfig.TriggerType == eConfigParam.eRisingEdge)
-                readData = readData | 0x00000002;
+                readData = readData | RegData.ALT_FUN_L2H;
             else if (configParam.PulseDetectConfig.TriggerType == eConfigParam.eLowPulse)
-                readData = readData | 0x00000004;
+                readData = readData | RegData.ALT_FUN_LOW_Pulse;
             if (configParam.PulseDetectConfig.TriggerType == eConfigParam.eHighPulse)
-                readData = readData | 0x00000008;
+                readData = readData | RegData.ALT_FUN_HIGH_Pulse;
 
             // Update interrupt enable if required.
             if (configParam.PulseDetectConfig.EnableIrq)
-                readData = readData | 0x00040000;
+                readData = readData | RegData.IRQ_EN;
 
             AIOWDM.RelOutPortL(cardNumber, regData, readData);
 
@@ -1234,13 +1238,13 @@ namespace mPCIe_DIO_24s
 
             // Update event detction type.
             if (configParam.EventCounterConfig.TriggerType == eConfigParam.eFallingEdge)
-                readData = readData | 0x00000001;
+                readData = readData | RegData.ALT_FUN_H2L;
             else if (configParam.EventCounterConfig.TriggerType == eConfigParam.eRisingEdge)
-                readData = readData | 0x00000002;
+                readData = readData | RegData.ALT_FUN_L2H;
             else if (configParam.EventCounterConfig.TriggerType == eConfigParam.eLowPulse)
-                readData = readData | 0x00000004;
+                readData = readData | RegData.ALT_FUN_LOW_Pulse;
             else if (configParam.EventCounterConfig.TriggerType == eConfigParam.eHighPulse)
-                readData = readData | 0x00000008;
+                readData = readData | RegData.ALT_FUN_HIGH_Pulse;
 
             AIOWDM.RelOutPortL(cardNumber, regData, readData);
         }
@@ -1256,7 +1260,7 @@ namespace mPCIe_DIO_24s
             uint readData = AIOWDM.RelInPortL(cardNumber, regData);
             // Bits 4–7 select the measurement: 0x10 pulse high/low, 0x20 duty cycle, 0x40
             // frequency. The edge nibble is kept.
-            readData = (readData & 0xFFFFFF0F) | 0x00000010;
+            readData = (readData & 0xFFFFFF0F) | RegData.ALT_FUN_IPHL;
             AIOWDM.RelOutPortL(cardNumber, regData, readData);
         }
 
@@ -1270,7 +1274,7 @@ namespace mPCIe_DIO_24s
             uint regData = mainForm.pinConfigRegBaseAddress[(ushort)configParam.PortName, (ushort)configParam.PinNumber];
             uint readData = AIOWDM.RelInPortL(cardNumber, regData);
             // The frequency mode bit is set and the edge nibble is kept.
-            readData = (readData & 0xFFFFFF0F) | 0x00000040;
+            readData = (readData & 0xFFFFFF0F) | RegData.ALT_FUN_IFQM;
             AIOWDM.RelOutPortL(cardNumber, regData, readData);
         }
 
@@ -1284,7 +1288,7 @@ namespace mPCIe_DIO_24s
             uint regData = mainForm.pinConfigRegBaseAddress[(ushort)configParam.PortName, (ushort)configParam.PinNumber];
             uint readData = AIOWDM.RelInPortL(cardNumber, regData);
             // The duty mode bit is set and the edge nibble is kept.
-            readData = (readData & 0xFFFFFF0F) | 0x00000020;
+            readData = (readData & 0xFFFFFF0F) | RegData.ALT_FUN_IPWM;
             AIOWDM.RelOutPortL(cardNumber, regData, readData);
         }
 
@@ -1318,7 +1322,7 @@ namespace mPCIe_DIO_24s
             controlData <<= 8;
 
             // Register 0x3c : Output Control Register.
-            AIOWDM.RelOutPortL(cardNumber, 0x3c, controlData);
+            AIOWDM.RelOutPortL(cardNumber, RegisterOffsetBase.CTRL_REG, controlData);
         }
 
         /// <summary>
@@ -1337,11 +1341,11 @@ namespace mPCIe_DIO_24s
             if ((pName == mcsPortName) && (pNum == mcsPinNumber))
             {
                 //Control and Status Register For MCS
-                regAdd = 0x60;
+                regAdd = RegisterOffsetBase.MCS_CONFIG_REG;
                 //Read Curent Value From Control Register
                 uint temp = AIOWDM.RelInPortL(cardNumber, regAdd);
                 //Set Software Trigger Bit
-                regData = temp | 0x00000020;
+                regData = temp | RegData.MCS_CTRL;
                 //Restart
                 AIOWDM.RelOutPortL(cardNumber, regAdd, regData);
             }
@@ -1392,35 +1396,35 @@ namespace mPCIe_DIO_24s
             // clear means output. Only the selected port's bit changes.
             uint writeData = 0;
             //Read Current Direction Controlx
-            writeData = AIOWDM.RelInPortB(cardNumber, 0x3);
+            writeData = AIOWDM.RelInPortB(cardNumber, RegisterOffsetBase.PORT_DIR_REG);
             //Set Dir to Input
             if (dir == eDirection.eInput)
             {
                 // Setting the bit makes the port an input.
                 if (portName == ePortName.ePortA)
-                    writeData |= 0x00000010;
+                    writeData |= RegData.PORTA_DIR_IN;
                 else if (portName == ePortName.ePortB)
-                    writeData |= 0x00000002;
+                    writeData |= RegData.PORTB_DIR_IN;
                 else if (portName == ePortName.ePortCL)
-                    writeData |= 0x00000001;
+                    writeData |= RegData.PORTCL_DIR_IN;
                 else if (portName == ePortName.ePortCH)
-                    writeData |= 0x00000008;
+                    writeData |= RegData.PORTCH_DIR_IN;
                 //Write Back
-                AIOWDM.RelOutPortB(cardNumber, 0x3, (byte)writeData);
+                AIOWDM.RelOutPortB(cardNumber, RegisterOffsetBase.PORT_DIR_REG, (byte)writeData);
             }
             else                                  //Set Dir to Output
             {
                 // Clearing the bit makes the port an output.
                 if (portName == ePortName.ePortA)
-                    writeData &= 0xFFFFFFEF;
+                    writeData &= ~RegData.PORTA_DIR_IN;
                 else if (portName == ePortName.ePortB)
-                    writeData &= 0xFFFFFFFD;
+                    writeData &= ~RegData.PORTB_DIR_IN;
                 else if (portName == ePortName.ePortCL)
-                    writeData = (uint)(writeData & 0xFFFFFFFE);
+                    writeData &= ~RegData.PORTCL_DIR_IN;
                 else if (portName == ePortName.ePortCH)
-                    writeData &= 0xFFFFFFF7;
+                    writeData &= ~RegData.PORTCH_DIR_IN;
                 //Write Back
-                AIOWDM.RelOutPortB(cardNumber, 0x3, (byte)writeData);
+                AIOWDM.RelOutPortB(cardNumber, RegisterOffsetBase.PORT_DIR_REG, (byte)writeData);
 
                 //Reset Data Output Reg
                 if (portName == ePortName.ePortA)
@@ -1428,25 +1432,25 @@ namespace mPCIe_DIO_24s
                     // When a port becomes an output, its data byte is zeroed after the direction
                     // write, so its pins drive low. CL and CH clear only their own nibble of the
                     // shared byte 2.
-                    AIOWDM.RelOutPortB(cardNumber, 0x0, 0x0);
+                    AIOWDM.RelOutPortB(cardNumber, RegisterOffsetBase.PORTA_REG, 0);
                 }
                 else if (portName == ePortName.ePortB)
                 {
-                    AIOWDM.RelOutPortB(cardNumber, 0x1, 0x0);
+                    AIOWDM.RelOutPortB(cardNumber, RegisterOffsetBase.PORTB_REG, 0);
                 }
                 else if (portName == ePortName.ePortCL)
                 {
                     //Read Current Value
-                    writeData = AIOWDM.RelInPortB(cardNumber, 0x2);
+                    writeData = AIOWDM.RelInPortB(cardNumber, RegisterOffsetBase.PORTC_REG);
                     //preserve the upper nibble value and clear only lower nibble.
-                    AIOWDM.RelOutPortB(cardNumber, 0x2, (byte)(writeData & (byte)0xF0));
+                    AIOWDM.RelOutPortB(cardNumber, RegisterOffsetBase.PORTC_REG, (byte)(writeData & 0xF0));
                 }
                 else if (portName == ePortName.ePortCH)
                 {
                     //read current value
-                    writeData = AIOWDM.RelInPortB(cardNumber, 0x2);
+                    writeData = AIOWDM.RelInPortB(cardNumber, RegisterOffsetBase.PORTC_REG);
                     // preserve the lower nibble value and clear only upper nibble.
-                    AIOWDM.RelOutPortB(cardNumber, 0x2, (byte)(writeData & 0x0F));
+                    AIOWDM.RelOutPortB(cardNumber, RegisterOffsetBase.PORTC_REG, (byte)(writeData & 0x0F));
                 }
             }
         }
@@ -1617,7 +1621,7 @@ namespace mPCIe_DIO_24s
         {
             // 0x34 : Interrupt Enable Register.
             // 0x34 bit2 - DO AUTO Operation.
-            uint regAdd = 0x34;
+            uint regAdd = RegisterOffsetBase.INT_ENABLE_REG;
             // Bit 2 of 0x34 is changed by read-modify-write, keeping the interrupt enables. The
             // flag set here makes SetOutputCtrlBit refuse writes.
             uint readData = AIOWDM.RelInPortL(cardNumber, regAdd);
@@ -1626,12 +1630,12 @@ namespace mPCIe_DIO_24s
             if (chkbxEnableAutomode.Checked)
             {
                 isAutomodeEnabled = true;
-                readData |= 0x00000004;
+                readData |= RegData.AOP_BIT;
             }
             else
             {
                 isAutomodeEnabled = false;
-                readData &= 0xFFFFFFFB;
+                readData &= ~RegData.AOP_BIT;
             }
             // Writes back the whole 0x34 value.
             AIOWDM.RelOutPortL(cardNumber, regAdd, readData);
@@ -1644,7 +1648,7 @@ namespace mPCIe_DIO_24s
         {
             // CL and CH share data byte 2. CL pins 0–3 test bits 0–3 of it and CH pins 4–7 test
             // bits 4–7, because the pin number is used as the bit index.
-            uint[] regOffsetSelected = new uint[4] { 0x0, 0x1, 0x2, 0x2 };//should by used to read port variables.
+            uint[] regOffsetSelected = new uint[4] { RegisterOffsetBase.PORTA_REG, RegisterOffsetBase.PORTB_REG, RegisterOffsetBase.PORTC_REG, RegisterOffsetBase.PORTC_REG };//should by used to read port variables.
             uint regAdd = 0;
             uint tempData = 0;
             uint isIrqRegValue = 0;
@@ -1698,7 +1702,7 @@ namespace mPCIe_DIO_24s
                                 // the interrupt thread, because that thread clears the hardware
                                 // status after each IRQ. Pin bits sit at A 8–15, B 16–23 and C
                                 // 24–31.
-                                isIrqRegValue = AIOWDM.RelInPortL(cardNumber, 0x38) | interruptStatusRegData;
+                                isIrqRegValue = AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.INT_STATUS_REG) | interruptStatusRegData;
                                 isIsrReadClr = true;
                             }
                             // Mask the Interrupt stat register with selected port pin.
@@ -1743,13 +1747,13 @@ namespace mPCIe_DIO_24s
                                 tempData = AIOWDM.RelInPort(cardNumber, regAdd);
                                 // The first set bit of the detect-type nibble is reported, tested
                                 // in the order falling, rising, low pulse, high pulse.
-                                if ((tempData & 0x1) != 0)        //Falling edge
+                                if ((tempData & RegData.ALT_FUN_H2L) != 0)        //Falling edge
                                     msgToDisplay1 = "Falling Edge";
-                                else if ((tempData & 0x2) != 0)        //Rising edge
+                                else if ((tempData & RegData.ALT_FUN_L2H) != 0)        //Rising edge
                                     msgToDisplay1 = "Rising Edge";
-                                else if ((tempData & 0x4) != 0)         //Low pulse
+                                else if ((tempData & RegData.ALT_FUN_LOW_Pulse) != 0)         //Low pulse
                                     msgToDisplay1 = "Low Pulse";
-                                else if ((tempData & 0x8) != 0)        //High pulse
+                                else if ((tempData & RegData.ALT_FUN_HIGH_Pulse) != 0)        //High pulse
                                     msgToDisplay1 = "High Pulse";
                                 else
                                     msgToDisplay1 = "--";
@@ -1762,7 +1766,7 @@ namespace mPCIe_DIO_24s
                             // Same single 0x38 read per tick as the pulse-detect case.
                             if (!isIsrReadClr)
                             {
-                                isIrqRegValue = AIOWDM.RelInPortL(cardNumber, 0x38) | interruptStatusRegData;
+                                isIrqRegValue = AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.INT_STATUS_REG) | interruptStatusRegData;
                                 isIsrReadClr = true;
                             }
                             // Mask the Interrupt stat register with selected port pin.
@@ -1802,7 +1806,7 @@ namespace mPCIe_DIO_24s
                             regAdd = pinConfigRegBaseAddress[(int)portNum, (int)pinNum] + 0x4;
                             tempData = AIOWDM.RelInPortL(cardNumber, regAdd);
                             // The overflow flag takes precedence over the count.
-                            if ((tempData & 0x00008000) != 0)
+                            if ((tempData & RegData.ECOFF_BIT) != 0)
                             {
                                 msgToDisplay1 = "Overflow";
                             }
@@ -1898,7 +1902,7 @@ namespace mPCIe_DIO_24s
                             int qAplusB=0;
                             // The 32-bit counter is cast to int, so a value above 0x7FFFFFFF is
                             // shown as negative.
-                            qAplusB = (int)AIOWDM.RelInPortL(cardNumber, 0x44);
+                            qAplusB = (int)AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.QDC_COUNTER_REG);
                             msgToDisplay1 = qAplusB.ToString();
                             break;
 
@@ -1920,16 +1924,16 @@ namespace mPCIe_DIO_24s
             if (dlgResult == DialogResult.Yes)
             {
                 // Read the current status register.
-                uint regAdd = 0x34;
+                uint regAdd = RegisterOffsetBase.INT_ENABLE_REG;
                 // 0x34 also holds automode (bit 2) and the per-pin interrupt enables (bits 8–31).
                 // Read-modify-write pulses only bit 0.
                 uint regData = AIOWDM.RelInPortL(cardNumber, regAdd);
                 // Set the bit0
-                regData = regData | 0x00000001;
+                regData = regData | RegData.GRSTC_BIT;
                 // Bit 0 is set, then cleared below.
                 AIOWDM.RelOutPortL(cardNumber, regAdd, regData);
                 // Unset the bit0
-                regData = regData & 0xFFFFFFFE;
+                regData = regData & ~RegData.GRSTC_BIT;
                 // Clearing bit 0 returns the register to its earlier value.
                 AIOWDM.RelOutPortL(cardNumber, regAdd, regData);
             }
@@ -2128,7 +2132,7 @@ namespace mPCIe_DIO_24s
                 return;
 
             // 0x34 : Interrupt Enable Register.
-            uint regAdd = 0x34;
+            uint regAdd = RegisterOffsetBase.INT_ENABLE_REG;
             // Interrupt enable bits: A pin n is bit n+8, B is n+16 and C is n+24. Example: B pin 2
             // is 0x00040000. The request is skipped only when both port and pin are unknown.
             uint readData = AIOWDM.RelInPortL(cardNumber, regAdd);
@@ -2145,7 +2149,7 @@ namespace mPCIe_DIO_24s
                     readData = (readData | (uint)(0x00000001 << ((ushort)pNum + 24)));
 
                 // Set Interrupt Control bit
-                AIOWDM.RelOutPortB(cardNumber, 0x28, 0xff);
+                AIOWDM.RelOutPortB(cardNumber, RegisterOffsetBase.GLOBAL_INT_ENABLE_REG, RegData.GLOBAL_INT_ENABLE);
             }
             else
             {
@@ -2167,14 +2171,14 @@ namespace mPCIe_DIO_24s
         private void EnableQdcIndexPin(bool isEnable)
         {
             // Bit 6 of 0x40 enables the index pin. The pair number, bit 4 and bit 5 are kept.
-            uint regAdd = 0x40;
+            uint regAdd = RegisterOffsetBase.QDC_CONFIG_REG;
             uint regData = AIOWDM.RelInPortL(cardNumber, regAdd);
 
             // Only bit 6 changes.
             if (isEnable)
-                regData |= 0x00000040;
+                regData |= RegData.QDC_ENABLE_IDX;
             else
-                regData &= ~0x00000040u;
+                regData &= ~RegData.QDC_ENABLE_IDX;
 
             // Writes back the whole 0x40 value.
             AIOWDM.RelOutPortL(cardNumber, regAdd, regData);
