@@ -975,25 +975,25 @@ namespace mPCIe_DIO_24s
 
                 if (pName == ePortName.ePortA)
                 {
-                    ucPinCfg.PortName = 65;
+                    ucPinCfg.PortName = 'A';
                     ucPinCfg.Name = "A" + pinNumber;
                     fLytPanPortA.Controls.Add(ucPinCfg);
                 }
                 else if (pName == ePortName.ePortB)
                 {
-                    ucPinCfg.PortName = 66;
+                    ucPinCfg.PortName = 'B';
                     ucPinCfg.Name = "B" + pinNumber;
                     fLytPanPortB.Controls.Add(ucPinCfg);
                 }
                 else if (pName == ePortName.ePortCL && pinNumber < 4)
                 {
-                    ucPinCfg.PortName = 67;
+                    ucPinCfg.PortName = 'C';
                     ucPinCfg.Name = "C" + pinNumber;
                     fLytPanPortCL.Controls.Add(ucPinCfg);
                 }
                 else if (pName == ePortName.ePortCH && pinNumber > 3)
                 {
-                    ucPinCfg.PortName = 67;
+                    ucPinCfg.PortName = 'C';
                     ucPinCfg.Name = "C" + pinNumber;
                     fLytPanPortCH.Controls.Add(ucPinCfg);
                 }
