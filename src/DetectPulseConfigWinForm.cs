@@ -122,12 +122,6 @@ namespace mPCIe_DIO_24s
 
             eConfigParam et = eConfigParam.eNone;
 
-            // PulseDetectConfigUpdate is called through an instance here, so a ucPinConfig is
-            // created just for the call. The other dialogs call ucPinConfig members without one.
-            ucPinConfig rc = new ucPinConfig();
-
-            bool isIrqChecked = false;
-
 
 
             // Check if radio button is selected
@@ -166,21 +160,9 @@ namespace mPCIe_DIO_24s
 
 
 
-            // Check if IRQ checkbox is checked
-
-            if(cbEnableIRQ.Checked == true)
-
-            {
-
-                isIrqChecked = true;
-
-            }
-
-
-
             // Call PulseDetectConfigUpdate to update the cross-threading class
 
-            rc.PulseDetectConfigUpdate(et, isIrqChecked);
+            ucPinConfig.PulseDetectConfigUpdate(et, cbEnableIRQ.Checked);
 
 
 

@@ -520,7 +520,7 @@ namespace mPCIe_DIO_24s
                     // The high phase is duty percent of the period and the low phase is the rest.
                     // Example: 25 % of 0.4 ms gives 0.1 ms (12500 counts) and 0.3 ms (37500
                     // counts). Each phase must stay within 0xFFFF counts.
-                    time1 = ((float)configParam.DutyCycleConfig.DutyCycle * configParam.DutyCycleConfig.TimePeriodMilliSec) / 100;
+                    time1 = (configParam.DutyCycleConfig.DutyCycle * configParam.DutyCycleConfig.TimePeriodMilliSec) / 100;
                     time2 = configParam.DutyCycleConfig.TimePeriodMilliSec - time1;
 
                     uint time1MsecRegData = TimemSecToRegData(time1);
@@ -819,10 +819,7 @@ namespace mPCIe_DIO_24s
         public static Tuple<ePortName, ePinNum> GetQdcPortPinDetails()
         {
             // Returns ePortUnknown and ePinUnknown when no pin has claimed the counter.
-            ePortName pName = qdcPortName;
-            ePinNum pNum = qdcPinNumber;
-
-            return new Tuple<ePortName, ePinNum>(pName, pNum);
+            return new Tuple<ePortName, ePinNum>(qdcPortName, qdcPinNumber);
         }
         #endregion Public Methods
 
@@ -1158,8 +1155,7 @@ namespace mPCIe_DIO_24s
             // Milliseconds become seconds and then 8 ns counts, and the cast truncates toward
             // zero. Example: 1 ms gives 125000 and 0.1 ms gives 12500. A 16-bit field thus holds
             // at most 65535 × 8 ns, about 0.524 ms.
-            uint CountVal = (uint)((timeMilliSec / 1000) / TIME_ONE_LSB);//convert into register value.
-            return CountVal;
+            return (uint)((timeMilliSec / 1000) / TIME_ONE_LSB);//convert into register value.
         }
 
         /// <summary>
@@ -1174,8 +1170,7 @@ namespace mPCIe_DIO_24s
             // 1e9 for microseconds and by 1e12 for nanoseconds, and they invert it and divide by
             // 1000 for hertz. Example: 125 counts return 1e-9, which is 1 µs after the ×1e9
             // scaling.
-            float countInSecs = (float)((registerData * (TIME_ONE_LSB)) / 1000);
-            return countInSecs;
+            return (float)((registerData * (TIME_ONE_LSB)) / 1000);
         }
 
         /// <summary>
@@ -1342,10 +1337,8 @@ namespace mPCIe_DIO_24s
             {
                 //Control and Status Register For MCS
                 regAdd = RegisterOffsetBase.MCS_CONFIG_REG;
-                //Read Curent Value From Control Register
-                uint temp = AIOWDM.RelInPortL(cardNumber, regAdd);
-                //Set Software Trigger Bit
-                regData = temp | RegData.MCS_CTRL;
+                //Read Curent Value From Control Register and Set Software Trigger Bit
+                regData = AIOWDM.RelInPortL(cardNumber, regAdd) | RegData.MCS_CTRL;
                 //Restart
                 AIOWDM.RelOutPortL(cardNumber, regAdd, regData);
             }
@@ -1680,7 +1673,7 @@ namespace mPCIe_DIO_24s
                             // Avoid reading port more than once
                             if (!isInpPortDataRead)
                             {
-                                inputPortData = AIOWDM.RelInPortB(cardNumber, regOffsetSelected[(int)portNum]);
+                                inputPortData = AIOWDM.RelInPortB(cardNumber, regOffsetSelected[portNum]);
                                 isInpPortDataRead = true;
                             }
 
@@ -1742,7 +1735,7 @@ namespace mPCIe_DIO_24s
                             if (isIRQOccurred)
                             {
                                 // Get Register address
-                                regAdd = pinConfigRegBaseAddress[(int)portNum, (int)pinNum];
+                                regAdd = pinConfigRegBaseAddress[portNum, pinNum];
                                 // Read Data
                                 tempData = AIOWDM.RelInPort(cardNumber, regAdd);
                                 // The first set bit of the detect-type nibble is reported, tested
@@ -1803,7 +1796,7 @@ namespace mPCIe_DIO_24s
                         case eAltFunction.eCntPulse://Counter
                             // Bit 15 flags overflow and the count is read from bits 24–31.
                             // Example: 0x05000000 is shown as "5".
-                            regAdd = pinConfigRegBaseAddress[(int)portNum, (int)pinNum] + 0x4;
+                            regAdd = pinConfigRegBaseAddress[portNum, pinNum] + 0x4;
                             tempData = AIOWDM.RelInPortL(cardNumber, regAdd);
                             // The overflow flag takes precedence over the count.
                             if ((tempData & RegData.ECOFF_BIT) != 0)
@@ -1824,7 +1817,7 @@ namespace mPCIe_DIO_24s
                             // low-time count. Each half is at most 0xFFFF, so the microsecond
                             // value stays below 525 and the ushort cast cannot wrap. Example: 100
                             // counts give 0.8 µs, which casts to 0 and is shown as "800 ns".
-                            regAdd = pinConfigRegBaseAddress[(int)portNum, (int)pinNum] + 0x8;
+                            regAdd = pinConfigRegBaseAddress[portNum, pinNum] + 0x8;
                             // One 32-bit read covers both halves.
                             tempData = AIOWDM.RelInPortL(cardNumber, regAdd);
                             float pulseWidthMilliSecHi = RegDataToTimemSec(tempData & 0xFFFF);
@@ -1833,15 +1826,15 @@ namespace mPCIe_DIO_24s
                             // Values under 1 µs truncate to 0 in the cast and are shown in
                             // nanoseconds instead.
                             if (((ushort)(pulseWidthMilliSecHi * (1000 * 1000 * 1000))) == 0)
-                                msgToDisplay1 = System.Math.Round((double)(pulseWidthMilliSecHi * 1e12f), 2).ToString() + " ns";
+                                msgToDisplay1 = System.Math.Round(pulseWidthMilliSecHi * 1e12f, 2).ToString() + " ns";
                             else
-                                msgToDisplay1 = System.Math.Round((double)(pulseWidthMilliSecHi * (1000 * 1000 * 1000)), 2).ToString() + " us";
+                                msgToDisplay1 = System.Math.Round(pulseWidthMilliSecHi * (1000 * 1000 * 1000), 2).ToString() + " us";
 
                             // The same scaling as for the high time.
                             if (((ushort)(pulseWidthMilliSecLow * (1000 * 1000 * 1000))) == 0)
-                                msgToDisplay2 = System.Math.Round((double)(pulseWidthMilliSecLow * 1e12f), 2).ToString() + " ns";
+                                msgToDisplay2 = System.Math.Round(pulseWidthMilliSecLow * 1e12f, 2).ToString() + " ns";
                             else
-                                msgToDisplay2 = System.Math.Round((double)(pulseWidthMilliSecLow * (1000 * 1000 * 1000)), 2).ToString() + " us";
+                                msgToDisplay2 = System.Math.Round(pulseWidthMilliSecLow * (1000 * 1000 * 1000), 2).ToString() + " us";
 
                             break;
 
@@ -1850,7 +1843,7 @@ namespace mPCIe_DIO_24s
 
                             // Duty is the first half over the sum of both halves. Example: 12500
                             // and 37500 counts give 25. A zero first half shows "--".
-                            regAdd = pinConfigRegBaseAddress[(int)portNum, (int)pinNum] + 0xC;
+                            regAdd = pinConfigRegBaseAddress[portNum, pinNum] + 0xC;
                             // One 32-bit read covers both halves.
                             tempData = AIOWDM.RelInPortL(cardNumber, regAdd);
                             float pulseWidthMilliSec1 = RegDataToTimemSec(tempData & 0xFFFF);
@@ -1858,7 +1851,7 @@ namespace mPCIe_DIO_24s
                             // A zero first half is shown as "--" rather than as a ratio.
                             if (pulseWidthMilliSec1 != 0)
                             {
-                                msgToDisplay1 = System.Math.Round((double)((pulseWidthMilliSec1 / (pulseWidthMilliSec1 + pulseWidthMilliSec2)) * 100), 2).ToString();
+                                msgToDisplay1 = System.Math.Round((pulseWidthMilliSec1 / (pulseWidthMilliSec1 + pulseWidthMilliSec2)) * 100, 2).ToString();
                             }
                             else
                             {
@@ -1868,7 +1861,7 @@ namespace mPCIe_DIO_24s
 
                         case eAltFunction.eMeasFreq://Time Similar to case eAltFunction.eMeasPulseHigh
                             // Frequency register at +0x14 of the pin block.
-                            regAdd = pinConfigRegBaseAddress[(int)portNum, (int)pinNum] + 0x14;
+                            regAdd = pinConfigRegBaseAddress[portNum, pinNum] + 0x14;
                             tempData = AIOWDM.RelInPortL(cardNumber, regAdd);
                             // A 32-bit period count. Example: 125000 counts give 1e-6, whose
                             // inverse 1e6 becomes 1000 Hz after the division below and is shown as
@@ -1899,11 +1892,9 @@ namespace mPCIe_DIO_24s
 
                         // The counter value comes from 0x44 regardless of which pin is polled.
                         case eAltFunction.eCntQuadPulse:
-                            int qAplusB=0;
                             // The 32-bit counter is cast to int, so a value above 0x7FFFFFFF is
                             // shown as negative.
-                            qAplusB = (int)AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.QDC_COUNTER_REG);
-                            msgToDisplay1 = qAplusB.ToString();
+                            msgToDisplay1 = ((int)AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.QDC_COUNTER_REG)).ToString();
                             break;
 
                         default:

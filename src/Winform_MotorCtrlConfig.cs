@@ -48,9 +48,6 @@ namespace mPCIe_DIO_24s {
 
         // Event handler for OK button - closes the form
         private void btOk_Click(object sender, EventArgs e) {
-            // Create a new instance of the Motor Config form
-            Winform_MotorCtrlConfig motorConfigForm = new Winform_MotorCtrlConfig();
-
             // Close the current form
             this.Close();
         }

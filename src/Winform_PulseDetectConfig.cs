@@ -78,7 +78,7 @@ namespace mPCIe_DIO_24s {
             this.Close();
 
             // Update the pin configuration parameters
-            new ucPinConfig().PulseDetectConfigUpdate((eConfigParam)Enum.Parse(typeof(eConfigParam), trigger_type.ToString()), enable_irq);
+            ucPinConfig.PulseDetectConfigUpdate((eConfigParam)Enum.Parse(typeof(eConfigParam), trigger_type.ToString()), enable_irq);
  
         }
 

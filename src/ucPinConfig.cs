@@ -151,7 +151,7 @@ namespace mPCIe_DIO_24s
         //         
         // RETURN :
         //--------------------------------------------------------------------------
-        public void PulseDetectConfigUpdate(eConfigParam triggerType, bool isIrqEnable)
+        public static void PulseDetectConfigUpdate(eConfigParam triggerType, bool isIrqEnable)
         {
             UpdateConfigParam pinConfig = new UpdateConfigParam();
 
