@@ -161,7 +161,7 @@ namespace mPCIe_DIO_24s
         /// <summary>
         /// Port Name //Port A or Port B
         /// </summary>
-        public ePortName QdcResetPinName;
+        public ePortName QdcResetPortName;
 
         /// <summary>
         /// Pin Number Pin 0 to Pin 7

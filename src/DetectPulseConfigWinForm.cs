@@ -120,7 +120,7 @@ namespace mPCIe_DIO_24s
 
         {
 
-            eConfigParam et = eConfigParam.eNone;
+            eConfigParam triggerType = eConfigParam.eNone;
 
 
 
@@ -130,7 +130,7 @@ namespace mPCIe_DIO_24s
 
             {
 
-                et = eConfigParam.eRisingEdge;
+                triggerType = eConfigParam.eRisingEdge;
 
             }
 
@@ -138,7 +138,7 @@ namespace mPCIe_DIO_24s
 
             {
 
-                et = eConfigParam.eFallingEdge;
+                triggerType = eConfigParam.eFallingEdge;
 
             }
 
@@ -146,7 +146,7 @@ namespace mPCIe_DIO_24s
 
             {
 
-                et = eConfigParam.eHighPulse;
+                triggerType = eConfigParam.eHighPulse;
 
             }
 
@@ -154,7 +154,7 @@ namespace mPCIe_DIO_24s
 
             {
 
-                et = eConfigParam.eLowPulse;
+                triggerType = eConfigParam.eLowPulse;
 
             }
 
@@ -162,7 +162,7 @@ namespace mPCIe_DIO_24s
 
             // Call PulseDetectConfigUpdate to update the cross-threading class
 
-            ucPinConfig.PulseDetectConfigUpdate(et, cbEnableIRQ.Checked);
+            ucPinConfig.PulseDetectConfigUpdate(triggerType, cbEnableIRQ.Checked);
 
 
 

@@ -139,7 +139,7 @@ namespace mPCIe_DIO_24s
 
             // These starting values are overwritten below. The combo is a DropDownList with an
             // index set on load, so one of the four branches always matches.
-            eConfigParam et=eConfigParam.eRisingEdge;
+            eConfigParam countType=eConfigParam.eRisingEdge;
 
             UInt16 u16CntThreshold=0;
 
@@ -213,7 +213,7 @@ namespace mPCIe_DIO_24s
 
             {
 
-                et = eConfigParam.eRisingEdge;
+                countType = eConfigParam.eRisingEdge;
 
             }
 
@@ -221,7 +221,7 @@ namespace mPCIe_DIO_24s
 
             {
 
-                et = eConfigParam.eFallingEdge;
+                countType = eConfigParam.eFallingEdge;
 
             }
 
@@ -229,7 +229,7 @@ namespace mPCIe_DIO_24s
 
             {
 
-                et = eConfigParam.eHighPulse;
+                countType = eConfigParam.eHighPulse;
 
             }
 
@@ -237,7 +237,7 @@ namespace mPCIe_DIO_24s
 
             {
 
-                et = eConfigParam.eLowPulse;
+                countType = eConfigParam.eLowPulse;
 
             }
 
@@ -245,7 +245,7 @@ namespace mPCIe_DIO_24s
 
             // Call EventCounterConfigUpdate to update the cross-threading class
 
-            ucPinConfig.EventCounterConfigUpdate(et, u16CntThreshold);
+            ucPinConfig.EventCounterConfigUpdate(countType, u16CntThreshold);
 
             // Close the configuration screen once the configuration is updated
 

@@ -51,7 +51,7 @@ namespace mPCIe_DIO_24s
             this.btAOPRun = new System.Windows.Forms.Button();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.statusStripLable = new System.Windows.Forms.ToolStripStatusLabel();
-            this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.statusStripDeviceLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.chkbxEnableAutomode = new System.Windows.Forms.CheckBox();
             this.btClearCounter = new System.Windows.Forms.Button();
             this.tbLog = new System.Windows.Forms.TextBox();
@@ -59,7 +59,7 @@ namespace mPCIe_DIO_24s
             this.gbLog = new System.Windows.Forms.GroupBox();
             this.btTestButton = new System.Windows.Forms.Button();
             this.PeriodicTimer = new System.Windows.Forms.Timer(this.components);
-            this.button1 = new System.Windows.Forms.Button();
+            this.btDriverLog = new System.Windows.Forms.Button();
             this.gbHardwareDetail.SuspendLayout();
             this.gbPortA.SuspendLayout();
             this.gbPortB.SuspendLayout();
@@ -254,7 +254,7 @@ namespace mPCIe_DIO_24s
             // 
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.statusStripLable,
-            this.toolStripStatusLabel1});
+            this.statusStripDeviceLabel});
             this.statusStrip.Location = new System.Drawing.Point(0, 631);
             this.statusStrip.Name = "statusStrip";
             this.statusStrip.Size = new System.Drawing.Size(994, 22);
@@ -266,11 +266,11 @@ namespace mPCIe_DIO_24s
             this.statusStripLable.Name = "statusStripLable";
             this.statusStripLable.Size = new System.Drawing.Size(0, 17);
             // 
-            // toolStripStatusLabel1
+            // statusStripDeviceLabel
             // 
-            this.toolStripStatusLabel1.Name = "toolStripStatusLabel1";
-            this.toolStripStatusLabel1.Size = new System.Drawing.Size(118, 17);
-            this.toolStripStatusLabel1.Text = "toolStripStatusLabel1";
+            this.statusStripDeviceLabel.Name = "statusStripDeviceLabel";
+            this.statusStripDeviceLabel.Size = new System.Drawing.Size(118, 17);
+            this.statusStripDeviceLabel.Text = "toolStripStatusLabel1";
             // 
             // chkbxEnableAutomode
             // 
@@ -340,15 +340,15 @@ namespace mPCIe_DIO_24s
             this.PeriodicTimer.Interval = 1000;
             this.PeriodicTimer.Tick += new System.EventHandler(this.PeriodicTimer_Tick);
             // 
-            // button1
+            // btDriverLog
             // 
-            this.button1.Location = new System.Drawing.Point(215, 597);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 10;
-            this.button1.Text = "button1";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btDriverLog.Location = new System.Drawing.Point(215, 597);
+            this.btDriverLog.Name = "btDriverLog";
+            this.btDriverLog.Size = new System.Drawing.Size(75, 23);
+            this.btDriverLog.TabIndex = 10;
+            this.btDriverLog.Text = "button1";
+            this.btDriverLog.UseVisualStyleBackColor = true;
+            this.btDriverLog.Click += new System.EventHandler(this.btDriverLog_Click);
             // 
             // Main_Form
             // 
@@ -356,7 +356,7 @@ namespace mPCIe_DIO_24s
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ClientSize = new System.Drawing.Size(994, 653);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btDriverLog);
             this.Controls.Add(this.btClearCounter);
             this.Controls.Add(this.chkbxEnableAutomode);
             this.Controls.Add(this.statusStrip);
@@ -426,9 +426,9 @@ namespace mPCIe_DIO_24s
         private System.Windows.Forms.Timer PeriodicTimer;
         private System.Windows.Forms.Label lbDeviceInfo;
         private System.Windows.Forms.ToolStripStatusLabel statusStripLable;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
+        private System.Windows.Forms.ToolStripStatusLabel statusStripDeviceLabel;
         private System.Windows.Forms.Button btTestButton;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btDriverLog;
 
         #endregion Controls
         #endregion Private Member

@@ -334,13 +334,13 @@ namespace mPCIe_DIO_24s
                             mainForm.EnableQdcIndexPin(true);
                             
                             // Save Index pin.
-                            qdcResetPortName = configParam.QdcConfig.QdcResetPinName;
+                            qdcResetPortName = configParam.QdcConfig.QdcResetPortName;
                             // The index pin is saved so that a later general input, general output
                             // or disable path can find it to clear its interrupt and UI state.
                             qdcResetPinNumber = configParam.QdcConfig.QdcResetPinNumber;
 
                             // Disable reset pin UI.
-                            DisableQdcResetPin(true,configParam.QdcConfig.QdcResetPinName, configParam.QdcConfig.QdcResetPinNumber);
+                            DisableQdcResetPin(true,configParam.QdcConfig.QdcResetPortName, configParam.QdcConfig.QdcResetPinNumber);
                         }
                         else // Disable QDC Reset Pin
                         {
@@ -853,7 +853,7 @@ namespace mPCIe_DIO_24s
                 tbLog.AppendText("You may consider rebooting your system.  \r\n");
 
                 lbDeviceInfo.Text = "Unknown Device";
-                toolStripStatusLabel1.Text = "Device not Connected";
+                statusStripDeviceLabel.Text = "Device not Connected";
 
             }
             else
@@ -869,7 +869,7 @@ namespace mPCIe_DIO_24s
                         // The recognised device ID.
                         case DeviceInfo.DEVICE_ID:
                             lbDeviceInfo.Text = DeviceInfo.DEVICE_NAME;
-                            toolStripStatusLabel1.Text = DeviceInfo.DEVICE_NAME + "Connected";
+                            statusStripDeviceLabel.Text = DeviceInfo.DEVICE_NAME + "Connected";
                             cardData.isValid = true;
                             cardData.deviceID = iDeviceID;
                             cardData.baseAddress = iBaseAddress;
@@ -877,7 +877,7 @@ namespace mPCIe_DIO_24s
                         // Any other ID leaves cardData invalid.
                         default:
                             lbDeviceInfo.Text = "Unknown Device";
-                            toolStripStatusLabel1.Text = "Unknown Device";
+                            statusStripDeviceLabel.Text = "Unknown Device";
                             break;
                     }
 
@@ -1063,7 +1063,7 @@ namespace mPCIe_DIO_24s
         private void ProcessIrqThread()
         {
             // It never exits on its own; the abort in FormClosing or the process's end stops it.
-            uint offset = 0; 
+            uint pinIrqBit = 0; 
             string message = null;
             uint enabledIrqTmp = 0;
 
@@ -1080,22 +1080,22 @@ namespace mPCIe_DIO_24s
                     // Status from 0x38 is masked by the enable bits in 0x34, so only enabled pins
                     // are logged. Both registers keep pin bits from bit 8 upward: A 8–15, B 16–23,
                     // C 24–31.
-                    uint ienblInpReg = AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.INT_ENABLE_REG);
+                    uint interruptEnableRegData = AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.INT_ENABLE_REG);
                     // Clear the IRQ bits by writing max value.
                     AIOWDM.RelOutPortB(cardNumber, RegisterOffsetBase.GLOBAL_INT_STATUS_CLEAR_REG, RegData.GLOBAL_INT_STATUS_CLEAR);
 
                     // After the shift by 8, bit n is A pin n for n 0–7, B pin n−8 for 8–15, and C
                     // pin n−16 for 16–23. Example: status and enable both 0x00000400 give 0x4,
                     // logged as "Port A[2]".
-                    enabledIrqTmp = (interruptStatusRegData & ienblInpReg);
+                    enabledIrqTmp = (interruptStatusRegData & interruptEnableRegData);
                     enabledIrqTmp >>= 8;
                     // To find out which pin has generated IRQ.
                     for (int bitNumber = 0; bitNumber < 24; bitNumber++)
                     {
                         message = null;
                         // One bit per pin, tested in order across all 24 pins.
-                        offset = enabledIrqTmp & (uint)(1 << bitNumber);
-                        if (offset != 0)
+                        pinIrqBit = enabledIrqTmp & (uint)(1 << bitNumber);
+                        if (pinIrqBit != 0)
                         {
                             // Bits 0–7 after the shift are port A.
                             if (bitNumber < 8)
@@ -1644,14 +1644,14 @@ namespace mPCIe_DIO_24s
             uint[] regOffsetSelected = new uint[4] { RegisterOffsetBase.PORTA_REG, RegisterOffsetBase.PORTB_REG, RegisterOffsetBase.PORTC_REG, RegisterOffsetBase.PORTC_REG };//should by used to read port variables.
             uint regAdd = 0;
             uint tempData = 0;
-            uint isIrqRegValue = 0;
+            uint irqStatusRegValue = 0;
             uint inputPortData = 0;
 
             string msgToDisplay1 = null;
             string msgToDisplay2 = null;
 
             bool isInpPortDataRead = false;
-            bool isIsrReadClr = false;
+            bool isIrqStatusRead = false;
             bool isIRQOccurred = false;
 
             // All 32 slots are visited, including CL columns 4–7 and CH columns 0–3, which have no
@@ -1689,19 +1689,19 @@ namespace mPCIe_DIO_24s
                             // By default assume IRQ has not occurred for the pin.
                             isIRQOccurred = false;
                             // Only the first interrupt case in a tick reads 0x38.
-                            if (!isIsrReadClr)
+                            if (!isIrqStatusRead)
                             {
                                 // 0x38 is read once per tick. It is ORed with the copy latched by
                                 // the interrupt thread, because that thread clears the hardware
                                 // status after each IRQ. Pin bits sit at A 8–15, B 16–23 and C
                                 // 24–31.
-                                isIrqRegValue = AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.INT_STATUS_REG) | interruptStatusRegData;
-                                isIsrReadClr = true;
+                                irqStatusRegValue = AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.INT_STATUS_REG) | interruptStatusRegData;
+                                isIrqStatusRead = true;
                             }
                             // Mask the Interrupt stat register with selected port pin.
                             if (portNum == 0)
                             {
-                                if ((((isIrqRegValue >> 8) & 0xff) & (1 << pinNum)) != 0)
+                                if ((((irqStatusRegValue >> 8) & 0xff) & (1 << pinNum)) != 0)
                                 {
                                     // The latched copy is cleared for this pin once shown, so the
                                     // next tick reports it only if 0x38 still has it set or the
@@ -1713,7 +1713,7 @@ namespace mPCIe_DIO_24s
                             }
                             else if (portNum == 1)
                             {
-                                if ((((isIrqRegValue >> 16) & 0xff) & (1 << pinNum)) != 0)
+                                if ((((irqStatusRegValue >> 16) & 0xff) & (1 << pinNum)) != 0)
                                 {
                                     isIRQOccurred = true;
                                     // After reading the reg value Just update stored value to 0,to detect new interrupt.
@@ -1723,7 +1723,7 @@ namespace mPCIe_DIO_24s
                             else if (portNum == 2 || portNum == 3)
                             {
                                 // CL and CH both test the C byte, bits 24–31.
-                                if ((((isIrqRegValue >> 24) & 0xff) & (1 << pinNum)) != 0)
+                                if ((((irqStatusRegValue >> 24) & 0xff) & (1 << pinNum)) != 0)
                                 {
                                     isIRQOccurred = true;
                                     // After reading the reg value Just update stored value to 0,to detect new interrupt.
@@ -1757,15 +1757,15 @@ namespace mPCIe_DIO_24s
 
                             msgToDisplay1 = "--";
                             // Same single 0x38 read per tick as the pulse-detect case.
-                            if (!isIsrReadClr)
+                            if (!isIrqStatusRead)
                             {
-                                isIrqRegValue = AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.INT_STATUS_REG) | interruptStatusRegData;
-                                isIsrReadClr = true;
+                                irqStatusRegValue = AIOWDM.RelInPortL(cardNumber, RegisterOffsetBase.INT_STATUS_REG) | interruptStatusRegData;
+                                isIrqStatusRead = true;
                             }
                             // Mask the Interrupt stat register with selected port pin.
                             if (portNum == 0)
                             {
-                                if ((((isIrqRegValue >> 8) & 0xff) & (1 << pinNum)) != 0)
+                                if ((((irqStatusRegValue >> 8) & 0xff) & (1 << pinNum)) != 0)
                                 {
                                     msgToDisplay1 = "Rising Edge";
                                     // After reading the reg value Just update stored value to 0,to detect new interrupt.
@@ -1774,7 +1774,7 @@ namespace mPCIe_DIO_24s
                             }
                             else if (portNum == 1)
                             {
-                                if ((((isIrqRegValue >> 16) & 0xff) & (1 << pinNum)) != 0)
+                                if ((((irqStatusRegValue >> 16) & 0xff) & (1 << pinNum)) != 0)
                                 {
                                     msgToDisplay1 = "Rising Edge";
                                     // After reading the reg value Just update stored value to 0,to detect new interrupt.
@@ -1784,7 +1784,7 @@ namespace mPCIe_DIO_24s
                             else if (portNum == 2 || (portNum == 3))
                             {
                                 // Same C byte test as in the pulse-detect case.
-                                if ((((isIrqRegValue >> 24) & 0xff) & (1 << pinNum)) != 0)
+                                if ((((irqStatusRegValue >> 24) & 0xff) & (1 << pinNum)) != 0)
                                 {
                                     msgToDisplay1 = "Rising Edge";
                                     // After reading the reg value Just update stored value to 0,to detect new interrupt.
@@ -1866,7 +1866,7 @@ namespace mPCIe_DIO_24s
                             // A 32-bit period count. Example: 125000 counts give 1e-6, whose
                             // inverse 1e6 becomes 1000 Hz after the division below and is shown as
                             // "1 KHz".
-                            double pulseFreqOutMilliSec = 1 / RegDataToTimemSec(tempData);
+                            double pulseFreq = 1 / RegDataToTimemSec(tempData);
 
 
                             // A zero count shows "--". Values of 1 MHz and above are shown in MHz,
@@ -1879,13 +1879,13 @@ namespace mPCIe_DIO_24s
                             {
                                 // Converts the inverted value to hertz, as set out in
                                 // RegDataToTimemSec.
-                                pulseFreqOutMilliSec /= 1000;
-                                if (pulseFreqOutMilliSec >= 1000000)
-                                    msgToDisplay1 = System.Math.Round(pulseFreqOutMilliSec / 1000000, 2).ToString() + " MHz";
-                                else if (pulseFreqOutMilliSec >= 1000)
-                                    msgToDisplay1 = System.Math.Round(pulseFreqOutMilliSec / 1000, 2).ToString() + " KHz";
+                                pulseFreq /= 1000;
+                                if (pulseFreq >= 1000000)
+                                    msgToDisplay1 = System.Math.Round(pulseFreq / 1000000, 2).ToString() + " MHz";
+                                else if (pulseFreq >= 1000)
+                                    msgToDisplay1 = System.Math.Round(pulseFreq / 1000, 2).ToString() + " KHz";
                                 else
-                                    msgToDisplay1 = System.Math.Round(pulseFreqOutMilliSec, 4).ToString() + " Hz";
+                                    msgToDisplay1 = System.Math.Round(pulseFreq, 4).ToString() + " Hz";
                             }
 
                             break;
@@ -2191,11 +2191,11 @@ namespace mPCIe_DIO_24s
         /// <summary>
         /// Opens the driver log form.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btDriverLog_Click(object sender, EventArgs e)
         {
             // Opens the log form modally.
-            AIOWDMLog testTimeStamp = new AIOWDMLog();
-            testTimeStamp.ShowDialog();
+            AIOWDMLog driverLog = new AIOWDMLog();
+            driverLog.ShowDialog();
         }
     }
 }

@@ -243,7 +243,7 @@ namespace mPCIe_DIO_24s
             lastUpdatedPinName = resetSource;
             portPinName = GetLastUpdatedPortPinName();
             pinConfig.QdcConfig.IsResetConfig = true;
-            pinConfig.QdcConfig.QdcResetPinName = portPinName.Item1;
+            pinConfig.QdcConfig.QdcResetPortName = portPinName.Item1;
             pinConfig.QdcConfig.QdcResetPinNumber = portPinName.Item2;
 
             var result = Main_Form.UpdatePinConfig(pinConfig);
@@ -763,8 +763,8 @@ namespace mPCIe_DIO_24s
                     panMotOp.Visible = true;
                     btMotorOpStart.Text = "Start";
 
-                    PWMGenConfigWinform PWMGenConfigWinform = new PWMGenConfigWinform();
-                    PWMGenConfigWinform.ShowDialog();
+                    PWMGenConfigWinform pwmGenConfigWinform = new PWMGenConfigWinform();
+                    pwmGenConfigWinform.ShowDialog();
 
                     break;
 
@@ -786,8 +786,8 @@ namespace mPCIe_DIO_24s
 
                             // The motor control settings are sent while this dialog is open. This
                             // relies on lastUpdatedPinName still naming the pair's first line.
-                            McsConfigWinForm MCSOutputConfigWinform = new McsConfigWinForm();
-                            MCSOutputConfigWinform.ShowDialog();
+                            McsConfigWinForm mcsOutputConfigWinform = new McsConfigWinForm();
+                            mcsOutputConfigWinform.ShowDialog();
 
                             // disable the alt fun of the second line
                             pinConfig.PinNumber = portPinName.Item2 + 1;

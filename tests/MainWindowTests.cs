@@ -155,7 +155,7 @@ namespace mPCIe_DIO_24s.Tests
                 run.Choose("A2", "Measure Pulse Width");
                 WaitForReg(0x300, 0x10);
 
-                run.Press(run.Main, "button1");
+                run.Press(run.Main, "btDriverLog");
                 AIOWDMLog log = run.WaitFor<AIOWDMLog>();
                 string[] lines = run.Get(log, () => Find<ListBox>(log, "lbWrites").Items.Cast<string>().ToArray());
                 Assert.Matches(@"^\d\d:\d\d:\d\d\.\d{3}  0x0300 <- 0x00000010$", lines.Last(line => line.Contains("0x0300 <-")));
