@@ -193,7 +193,7 @@ namespace mPCIe_DIO_24s
 
                 }
 
-                else if(u16CntThreshold > 255)
+                else if(u16CntThreshold > Byte.MaxValue)
 
                 {
 
