@@ -1,5 +1,3 @@
-using System.Threading.Tasks;
-
 namespace mPCIe_DIO_24s
 {
     /// <summary>

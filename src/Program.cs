@@ -1,4 +1,4 @@
-using System;using System.Collections.Generic;using System.Linq;using System.Threading.Tasks;
+using System;
 using System.Windows.Forms;
 namespace mPCIe_DIO_24s
 {

@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-
 namespace mPCIe_DIO_24s {
     /// <summary>
     /// ePin0 to ePin7 take the values 0 to 7. ePinUnknown follows them as 8.

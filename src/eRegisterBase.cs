@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-
 namespace mPCIe_DIO_24s
 {
     /// <summary>
