@@ -1160,11 +1160,11 @@ namespace mPCIe_DIO_24s
 
         /// <summary>
         /// This function converts register value to
-        /// Equivalent Time in milli seconds.
+        /// Equivalent Time in kilo seconds.
         /// </summary>
         /// <param name="registerData"></param>
-        /// <returns>The time in MilliSeconds</returns>
-        private static float RegDataToTimemSec(uint registerData)
+        /// <returns>The time in KiloSeconds</returns>
+        private static float RegDataToTimeKiloSec(uint registerData)
         {
             // The result is count × 8 ns in seconds, divided by 1000. Callers therefore scale by
             // 1e9 for microseconds and by 1e12 for nanoseconds, and they invert it and divide by
@@ -1820,21 +1820,21 @@ namespace mPCIe_DIO_24s
                             regAdd = pinConfigRegBaseAddress[portNum, pinNum] + 0x8;
                             // One 32-bit read covers both halves.
                             tempData = AIOWDM.RelInPortL(cardNumber, regAdd);
-                            float pulseWidthMilliSecHi = RegDataToTimemSec(tempData & 0xFFFF);
-                            float pulseWidthMilliSecLow = RegDataToTimemSec(tempData >> 16);
+                            float pulseWidthKiloSecHi = RegDataToTimeKiloSec(tempData & 0xFFFF);
+                            float pulseWidthKiloSecLow = RegDataToTimeKiloSec(tempData >> 16);
 
                             // Values under 1 µs truncate to 0 in the cast and are shown in
                             // nanoseconds instead.
-                            if (((ushort)(pulseWidthMilliSecHi * (1000 * 1000 * 1000))) == 0)
-                                msgToDisplay1 = System.Math.Round(pulseWidthMilliSecHi * 1e12f, 2).ToString() + " ns";
+                            if (((ushort)(pulseWidthKiloSecHi * (1000 * 1000 * 1000))) == 0)
+                                msgToDisplay1 = System.Math.Round(pulseWidthKiloSecHi * 1e12f, 2).ToString() + " ns";
                             else
-                                msgToDisplay1 = System.Math.Round(pulseWidthMilliSecHi * (1000 * 1000 * 1000), 2).ToString() + " us";
+                                msgToDisplay1 = System.Math.Round(pulseWidthKiloSecHi * (1000 * 1000 * 1000), 2).ToString() + " us";
 
                             // The same scaling as for the high time.
-                            if (((ushort)(pulseWidthMilliSecLow * (1000 * 1000 * 1000))) == 0)
-                                msgToDisplay2 = System.Math.Round(pulseWidthMilliSecLow * 1e12f, 2).ToString() + " ns";
+                            if (((ushort)(pulseWidthKiloSecLow * (1000 * 1000 * 1000))) == 0)
+                                msgToDisplay2 = System.Math.Round(pulseWidthKiloSecLow * 1e12f, 2).ToString() + " ns";
                             else
-                                msgToDisplay2 = System.Math.Round(pulseWidthMilliSecLow * (1000 * 1000 * 1000), 2).ToString() + " us";
+                                msgToDisplay2 = System.Math.Round(pulseWidthKiloSecLow * (1000 * 1000 * 1000), 2).ToString() + " us";
 
                             break;
 
@@ -1846,12 +1846,12 @@ namespace mPCIe_DIO_24s
                             regAdd = pinConfigRegBaseAddress[portNum, pinNum] + 0xC;
                             // One 32-bit read covers both halves.
                             tempData = AIOWDM.RelInPortL(cardNumber, regAdd);
-                            float pulseWidthMilliSec1 = RegDataToTimemSec(tempData & 0xFFFF);
-                            float pulseWidthMilliSec2 = RegDataToTimemSec(tempData >> 16);
+                            float pulseWidthKiloSec1 = RegDataToTimeKiloSec(tempData & 0xFFFF);
+                            float pulseWidthKiloSec2 = RegDataToTimeKiloSec(tempData >> 16);
                             // A zero first half is shown as "--" rather than as a ratio.
-                            if (pulseWidthMilliSec1 != 0)
+                            if (pulseWidthKiloSec1 != 0)
                             {
-                                msgToDisplay1 = System.Math.Round((pulseWidthMilliSec1 / (pulseWidthMilliSec1 + pulseWidthMilliSec2)) * 100, 2).ToString();
+                                msgToDisplay1 = System.Math.Round((pulseWidthKiloSec1 / (pulseWidthKiloSec1 + pulseWidthKiloSec2)) * 100, 2).ToString();
                             }
                             else
                             {
@@ -1866,7 +1866,7 @@ namespace mPCIe_DIO_24s
                             // A 32-bit period count. Example: 125000 counts give 1e-6, whose
                             // inverse 1e6 becomes 1000 Hz after the division below and is shown as
                             // "1 KHz".
-                            double pulseFreq = 1 / RegDataToTimemSec(tempData);
+                            double pulseFreq = 1 / RegDataToTimeKiloSec(tempData);
 
 
                             // A zero count shows "--". Values of 1 MHz and above are shown in MHz,
@@ -1878,7 +1878,7 @@ namespace mPCIe_DIO_24s
                             else
                             {
                                 // Converts the inverted value to hertz, as set out in
-                                // RegDataToTimemSec.
+                                // RegDataToTimeKiloSec.
                                 pulseFreq /= 1000;
                                 if (pulseFreq >= 1000000)
                                     msgToDisplay1 = System.Math.Round(pulseFreq / 1000000, 2).ToString() + " MHz";
