@@ -28,7 +28,7 @@ namespace mPCIe_DIO_24s
 
         private System.Windows.Forms.RadioButton rbFallingEdge;
 
-        private System.Windows.Forms.RadioButton rdRisingEdge;
+        private System.Windows.Forms.RadioButton rbRisingEdge;
 
         private System.Windows.Forms.Button btOK;
 
@@ -69,7 +69,7 @@ namespace mPCIe_DIO_24s
 
             {
 
-                rdRisingEdge.Checked = true;
+                rbRisingEdge.Checked = true;
 
             }
 
@@ -126,7 +126,7 @@ namespace mPCIe_DIO_24s
 
             // Check if radio button is selected
 
-            if (rdRisingEdge.Checked)
+            if (rbRisingEdge.Checked)
 
             {
 
@@ -216,7 +216,7 @@ namespace mPCIe_DIO_24s
 
             this.rbFallingEdge = new System.Windows.Forms.RadioButton();
 
-            this.rdRisingEdge = new System.Windows.Forms.RadioButton();
+            this.rbRisingEdge = new System.Windows.Forms.RadioButton();
 
             this.btOK = new System.Windows.Forms.Button();
 
@@ -286,27 +286,27 @@ namespace mPCIe_DIO_24s
 
             // 
 
-            // rdRisingEdge
+            // rbRisingEdge
 
             // 
 
-            this.rdRisingEdge.AutoSize = true;
+            this.rbRisingEdge.AutoSize = true;
 
-            this.rdRisingEdge.Checked = true;
+            this.rbRisingEdge.Checked = true;
 
-            this.rdRisingEdge.Location = new System.Drawing.Point(8, 10);
+            this.rbRisingEdge.Location = new System.Drawing.Point(8, 10);
 
-            this.rdRisingEdge.Name = "rdRisingEdge";
+            this.rbRisingEdge.Name = "rbRisingEdge";
 
-            this.rdRisingEdge.Size = new System.Drawing.Size(117, 17);
+            this.rbRisingEdge.Size = new System.Drawing.Size(117, 17);
 
-            this.rdRisingEdge.TabIndex = 10;
+            this.rbRisingEdge.TabIndex = 10;
 
-            this.rdRisingEdge.TabStop = true;
+            this.rbRisingEdge.TabStop = true;
 
-            this.rdRisingEdge.Text = "Detect Rising Edge";
+            this.rbRisingEdge.Text = "Detect Rising Edge";
 
-            this.rdRisingEdge.UseVisualStyleBackColor = true;
+            this.rbRisingEdge.UseVisualStyleBackColor = true;
 
             // 
 
@@ -370,7 +370,7 @@ namespace mPCIe_DIO_24s
 
             this.Controls.Add(this.rbFallingEdge);
 
-            this.Controls.Add(this.rdRisingEdge);
+            this.Controls.Add(this.rbRisingEdge);
 
             this.Controls.Add(this.btOK);
 

@@ -44,7 +44,7 @@ namespace mPCIe_DIO_24s {
         private RadioButton rbLowPulse;
         private RadioButton rbHighPulse;
         private RadioButton rbFallingEdge;
-        private RadioButton rdRisingEdge;
+        private RadioButton rbRisingEdge;
         private Button btOK;
         private CheckBox cbEnableIRQ;
 
@@ -63,7 +63,7 @@ namespace mPCIe_DIO_24s {
         private void btOK_Click(object sender, EventArgs e) {
             // Rising edge starts checked, and radio buttons in one container uncheck each other,
             // so one of these branches always assigns.
-            if (rdRisingEdge.Checked)
+            if (rbRisingEdge.Checked)
                 trigger_type = eOutputConfigParams.eRisingEdge;
             else if (rbFallingEdge.Checked)
                 trigger_type = eOutputConfigParams.eFallingEdge;
@@ -93,7 +93,7 @@ namespace mPCIe_DIO_24s {
             rbLowPulse = new System.Windows.Forms.RadioButton();
             rbHighPulse = new System.Windows.Forms.RadioButton();
             rbFallingEdge = new System.Windows.Forms.RadioButton();
-            rdRisingEdge = new System.Windows.Forms.RadioButton();
+            rbRisingEdge = new System.Windows.Forms.RadioButton();
             btOK = new System.Windows.Forms.Button();
             cbEnableIRQ = new System.Windows.Forms.CheckBox();
             SuspendLayout();
@@ -128,17 +128,17 @@ namespace mPCIe_DIO_24s {
             rbFallingEdge.Text = "Detect Falling Edge";
             rbFallingEdge.UseVisualStyleBackColor = true;
             // 
-            // rdRisingEdge
+            // rbRisingEdge
             // 
-            rdRisingEdge.AutoSize = true;
-            rdRisingEdge.Checked = true;
-            rdRisingEdge.Location = new System.Drawing.Point(8, 10);
-            rdRisingEdge.Name = "rdRisingEdge";
-            rdRisingEdge.Size = new System.Drawing.Size(117, 17);
-            rdRisingEdge.TabIndex = 10;
-            rdRisingEdge.TabStop = true;
-            rdRisingEdge.Text = "Detect Rising Edge";
-            rdRisingEdge.UseVisualStyleBackColor = true;
+            rbRisingEdge.AutoSize = true;
+            rbRisingEdge.Checked = true;
+            rbRisingEdge.Location = new System.Drawing.Point(8, 10);
+            rbRisingEdge.Name = "rbRisingEdge";
+            rbRisingEdge.Size = new System.Drawing.Size(117, 17);
+            rbRisingEdge.TabIndex = 10;
+            rbRisingEdge.TabStop = true;
+            rbRisingEdge.Text = "Detect Rising Edge";
+            rbRisingEdge.UseVisualStyleBackColor = true;
             // 
             // btOK
             // 
@@ -170,7 +170,7 @@ namespace mPCIe_DIO_24s {
             Controls.Add(rbLowPulse);
             Controls.Add(rbHighPulse);
             Controls.Add(rbFallingEdge);
-            Controls.Add(rdRisingEdge);
+            Controls.Add(rbRisingEdge);
             Controls.Add(btOK);
             MaximizeBox = false;
             MinimizeBox = false;

@@ -14,10 +14,10 @@ namespace mPCIe_DIO_24s {
         private ComboBox cbRestTrigPin;
         private Label label1;
         private Button btOK;
-        private RadioButton rdRisingEdge;
-        private RadioButton radioButton1;
-        private RadioButton radioButton2;
-        private RadioButton radioButton3;
+        private RadioButton rbRisingEdge;
+        private RadioButton rbFallingEdge;
+        private RadioButton rbLowPulse;
+        private RadioButton rbHighPulse;
 
         public Winform_QuadIpCntr_ResetConfig() {
             InitializeComponent();
@@ -45,10 +45,10 @@ namespace mPCIe_DIO_24s {
             this.cbRestTrigPin = new ComboBox();
             this.label1 = new Label();
             this.btOK = new Button();
-            this.rdRisingEdge = new RadioButton();
-            this.radioButton1 = new RadioButton();
-            this.radioButton2 = new RadioButton();
-            this.radioButton3 = new RadioButton();
+            this.rbRisingEdge = new RadioButton();
+            this.rbFallingEdge = new RadioButton();
+            this.rbLowPulse = new RadioButton();
+            this.rbHighPulse = new RadioButton();
             this.SuspendLayout();
             // 
             // cbRestTrigPin
@@ -79,57 +79,57 @@ namespace mPCIe_DIO_24s {
             this.btOK.UseVisualStyleBackColor = true;
             this.btOK.Click += new EventHandler(this.btOK_Click);
             // 
-            // rdRisingEdge
+            // rbRisingEdge
             // 
-            this.rdRisingEdge.AutoSize = true;
-            this.rdRisingEdge.Checked = true;
-            this.rdRisingEdge.Location = new Point(12, 47);
-            this.rdRisingEdge.Name = "rdRisingEdge";
-            this.rdRisingEdge.Size = new Size(128, 17);
-            this.rdRisingEdge.TabIndex = 3;
-            this.rdRisingEdge.TabStop = true;
-            this.rdRisingEdge.Text = "Reset on Rising Edge";
-            this.rdRisingEdge.UseVisualStyleBackColor = true;
+            this.rbRisingEdge.AutoSize = true;
+            this.rbRisingEdge.Checked = true;
+            this.rbRisingEdge.Location = new Point(12, 47);
+            this.rbRisingEdge.Name = "rbRisingEdge";
+            this.rbRisingEdge.Size = new Size(128, 17);
+            this.rbRisingEdge.TabIndex = 3;
+            this.rbRisingEdge.TabStop = true;
+            this.rbRisingEdge.Text = "Reset on Rising Edge";
+            this.rbRisingEdge.UseVisualStyleBackColor = true;
             // 
-            // radioButton1
+            // rbFallingEdge
             // 
-            this.radioButton1.AutoSize = true;
-            this.radioButton1.Location = new Point(186, 47);
-            this.radioButton1.Name = "radioButton1";
-            this.radioButton1.Size = new Size(129, 17);
-            this.radioButton1.TabIndex = 4;
-            this.radioButton1.Text = "Reset on Falling Edge";
-            this.radioButton1.UseVisualStyleBackColor = true;
+            this.rbFallingEdge.AutoSize = true;
+            this.rbFallingEdge.Location = new Point(186, 47);
+            this.rbFallingEdge.Name = "rbFallingEdge";
+            this.rbFallingEdge.Size = new Size(129, 17);
+            this.rbFallingEdge.TabIndex = 4;
+            this.rbFallingEdge.Text = "Reset on Falling Edge";
+            this.rbFallingEdge.UseVisualStyleBackColor = true;
             // 
-            // radioButton2
+            // rbLowPulse
             // 
-            this.radioButton2.AutoSize = true;
-            this.radioButton2.Location = new Point(187, 70);
-            this.radioButton2.Name = "radioButton2";
-            this.radioButton2.Size = new Size(120, 17);
-            this.radioButton2.TabIndex = 6;
-            this.radioButton2.Text = "Reset on Low Pulse";
-            this.radioButton2.UseVisualStyleBackColor = true;
+            this.rbLowPulse.AutoSize = true;
+            this.rbLowPulse.Location = new Point(187, 70);
+            this.rbLowPulse.Name = "rbLowPulse";
+            this.rbLowPulse.Size = new Size(120, 17);
+            this.rbLowPulse.TabIndex = 6;
+            this.rbLowPulse.Text = "Reset on Low Pulse";
+            this.rbLowPulse.UseVisualStyleBackColor = true;
             // 
-            // radioButton3
+            // rbHighPulse
             // 
-            this.radioButton3.AutoSize = true;
-            this.radioButton3.Location = new Point(13, 70);
-            this.radioButton3.Name = "radioButton3";
-            this.radioButton3.Size = new Size(122, 17);
-            this.radioButton3.TabIndex = 5;
-            this.radioButton3.Text = "Reset on High Pulse";
-            this.radioButton3.UseVisualStyleBackColor = true;
+            this.rbHighPulse.AutoSize = true;
+            this.rbHighPulse.Location = new Point(13, 70);
+            this.rbHighPulse.Name = "rbHighPulse";
+            this.rbHighPulse.Size = new Size(122, 17);
+            this.rbHighPulse.TabIndex = 5;
+            this.rbHighPulse.Text = "Reset on High Pulse";
+            this.rbHighPulse.UseVisualStyleBackColor = true;
             // 
             // Winform_QuadIpCntr_ResetConfig
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(323, 129);
-            this.Controls.Add(this.radioButton2);
-            this.Controls.Add(this.radioButton3);
-            this.Controls.Add(this.radioButton1);
-            this.Controls.Add(this.rdRisingEdge);
+            this.Controls.Add(this.rbLowPulse);
+            this.Controls.Add(this.rbHighPulse);
+            this.Controls.Add(this.rbFallingEdge);
+            this.Controls.Add(this.rbRisingEdge);
             this.Controls.Add(this.btOK);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.cbRestTrigPin);
